@@ -1,17 +1,11 @@
 using System;
 using System.Linq;
-using u2dPart;
-using U2dDraw;
-using uDWGBasic;
-using uSubFunc;
-using U2dParts;
 using uTypes;
 using Draw2D;
 using u2Dfuncs;
 using Interface2D;
 using uPartInterfaces;
 using uPart;
-using uBaseLib;
 using uIntConstantHangerLP;
 
 namespace uConstantHangerLP

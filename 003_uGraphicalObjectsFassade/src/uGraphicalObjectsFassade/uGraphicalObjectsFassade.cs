@@ -3,7 +3,6 @@ namespace uGraphicalObjectsFassade {
     using System;
     using System.Collections.Generic;
 
-    using uLogging;
     using uTypes;
 
     public class uGraphicalObjectsFassade {

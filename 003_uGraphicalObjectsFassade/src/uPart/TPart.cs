@@ -8,7 +8,6 @@ namespace uPart {
     using uGraphicalObjectsFassade;
     using Interface2D;
     using uDimensions;
-    using uLogging;
 
     using u2Dfuncs;
     using uMarkPoints;

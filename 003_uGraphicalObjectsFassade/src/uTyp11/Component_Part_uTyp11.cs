@@ -7,7 +7,6 @@ using uTypes;
 using calcUnit;
 using uIntTyp63;
 using uIntTyp11;
-using uPartList;
 using uPart;
 namespace uTyp11 {
 	public class TTyp11 : uPart.TPart, Draw2D.IDraw, uPartInterfaces.IPart, IDebug, ITyp11, uPartInterfaces.IPart_Dyn_E_Dim_BlockPos, uPartInterfaces.IPart_Dyn_E_Dim {

@@ -6,7 +6,6 @@ using uPartInterfaces;
 using uIntTyp16_15;
 using uTyp16_25;
 using uIntTyp16_25;
-using uTypTestTable;
 using uTyp11;
 using uIntTyp11;
 

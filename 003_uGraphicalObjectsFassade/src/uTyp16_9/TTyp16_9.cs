@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Draw2D;
-using uDrawTool;
 using uIntTyp16_15;
 using uIntTyp16_25;
 using uIntTyp16_9;

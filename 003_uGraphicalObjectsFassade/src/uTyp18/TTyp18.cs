@@ -1,5 +1,4 @@
 using Draw2D;
-using uDrawTool;
 using uIntConstantHangerLP;
 using uIntTyp18;
 using uIntTyp63;

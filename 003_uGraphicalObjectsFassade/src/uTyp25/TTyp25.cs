@@ -3,16 +3,9 @@ using System;
 using uPart;
 using uPartInterfaces;
 using uTypes;
-using uTransformAndPoints;
 using Interface2D;
-using uPathes;
-using uLayer;
-using DrawContextClass;
-using DrawContextInterface;
-using uDimLine;
 using Draw2D;
 
-using UnitConstants;
 
 using uIntTyp25;
 

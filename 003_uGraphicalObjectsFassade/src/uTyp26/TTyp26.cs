@@ -1,7 +1,5 @@
 using System;
 using Draw2D;
-using uClasses;
-using uInterfaces;
 using uPart;
 using uPartInterfaces;
 using uTypes;

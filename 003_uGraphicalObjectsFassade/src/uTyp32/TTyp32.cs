@@ -1,12 +1,10 @@
 using System;
 
 using Draw2D;
-using ErrorHandle;
 using Interface2D;
 using uGelenkkopf;
 using uLasche4Type30;
 using uPart;
-using uPartFactory;
 using uPartInterfaces;
 using uTypes;
 using uIntTyp32;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using uDraw2DAddIns;
 using Draw2D;
-using Draw2DEnums;
 using calcUnit;
 using uPartInterfaces;
 using uPart;

@@ -1,8 +1,6 @@
 using Draw2D;
 using System;
 using System.Windows;
-using uDraw2DAddIns;
-using Draw2DEnums;
 using calcUnit;
 using uPartInterfaces;
 using uPart;

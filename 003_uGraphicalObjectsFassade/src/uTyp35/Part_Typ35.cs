@@ -4,7 +4,6 @@ using uTypes;
 using Interface2D;
 using uPart;
 using uIntTyp35;
-using ModelRules;
 
 namespace uTyp35  {
 

@@ -3,7 +3,6 @@ using System;
 using Draw2D;
 using uTypes;
 using uPartInterfaces;
-using uConst;
 using uIntTyp37;
 using uIntTyp63;
 

@@ -4,7 +4,6 @@ using Interface2D;
 using uTypes;
 using calcUnit;
 using uPart;
-using uPartProperties;
 using uPartInterfaces;
 using uIntTyp39;
 

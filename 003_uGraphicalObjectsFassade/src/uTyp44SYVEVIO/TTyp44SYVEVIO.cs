@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using System.Windows.Threading;
 using Interface2D;
 using Draw2D;
 using uPartInterfaces;

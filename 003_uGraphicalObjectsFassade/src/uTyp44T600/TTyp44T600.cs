@@ -4,16 +4,13 @@ using calcUnit;
 
 using Draw2D;
 
-using uDimParser;
 
-using uMachineTypes;
 
 using uPart;
 
 using uPartInterfaces;
 
 using uTypes;
-using uDrawPartFactory;
 using uIntTyp44T600;
 
 using Interface2D;

@@ -5,16 +5,13 @@ using calcUnit;
 
 using Draw2D;
 
-using uDimParser;
 
-using uMachineTypes;
 
 using uPart;
 
 using uPartInterfaces;
 
 using uTypes;
-using uDrawPartFactory;
 using uIntTyp45;
 
 using Interface2D;

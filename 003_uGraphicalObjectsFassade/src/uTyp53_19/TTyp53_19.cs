@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Controls;
 using System.Windows;
 using uTypes;
-using uTables;
-using uIntTables;
 using uIntTyp53_19;
-using uClasses;
 using uPartInterfaces;
 using calcUnit;
 using static calcUnit.calcUnit;

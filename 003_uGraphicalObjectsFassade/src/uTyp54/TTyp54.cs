@@ -5,7 +5,6 @@ using Draw2D;
 
 using uTypes;
 using Interface2D;
-using uIntTyp54;
 using uPartInterfaces;
 using uPart;
 #endregion USING

@@ -9,7 +9,6 @@ using uIntTyp54_29;
 using uIntTyp54_19;
 using uPartInterfaces;
 using uTyp54;
-using uTyp54_19;
 #endregion USING
 
 namespace uTyp54_29

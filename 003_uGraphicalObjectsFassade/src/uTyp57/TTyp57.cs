@@ -3,7 +3,6 @@
 using Draw2D;
 
 using uTypes;
-using uIntTyp57;
 using uPartInterfaces;
 using uPart;
 #endregion USING

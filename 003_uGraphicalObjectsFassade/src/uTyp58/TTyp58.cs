@@ -1,7 +1,6 @@
 using Interface2D;
 using uTypes;
 using calcUnit;
-using uCalcUnit;
 
 using uPartInterfaces;
 using Draw2D;

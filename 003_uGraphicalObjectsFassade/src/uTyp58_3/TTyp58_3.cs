@@ -5,7 +5,6 @@ using Interface2D;
 using uTypes;
 
 using calcUnit;
-using uCalcUnit;
 
 using uPartInterfaces;
 using Draw2D;

@@ -6,7 +6,6 @@ using uPartInterfaces;
 using uTypes;
 using calcUnit;
 using Draw2D;
-using uGlobals;
 
 namespace uTyp62
 {

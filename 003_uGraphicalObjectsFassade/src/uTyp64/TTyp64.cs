@@ -2,17 +2,11 @@ using Draw2D;
 using Interface2D;
 using System;
 using System.Windows;
-using uParts;
 using uPart;
-using uSchrauben;
 using uTypes;
-using uPricingConstants;
 using calcUnit;
-using uSeegringe;
-using Draw2D.Messages;
 using uIntTyp64;
 using uPartInterfaces;
-using uBohrung;
 
 namespace uTyp64
 {

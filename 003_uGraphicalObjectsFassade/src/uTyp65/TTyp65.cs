@@ -2,8 +2,6 @@ using System;
 using Draw2D;
 using uPart;
 using uTypes;
-using uLgh;
-using uContainer;
 using System.Windows;
 using uPartInterfaces;
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using Draw2D;
 using uPart;
 using uTypes;
-using uLgh;
-using uContainer;
 using Interface2D;
 using uPartInterfaces;
 

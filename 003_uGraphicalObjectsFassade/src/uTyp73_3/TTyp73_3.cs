@@ -1,9 +1,7 @@
 using System;
 using Draw2D;
-using BauteilTabellen;
 using uTypes;
 using calcUnit;
-using uParameter;
 using Interface2D;
 using uIntTyp73_3;
 namespace uTyp73_3

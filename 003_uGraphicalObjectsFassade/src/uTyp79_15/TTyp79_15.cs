@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Controls;
 using System.Windows;
-using System.Windows.Media.Imaging;
 
 using calcUnit;
 using uTypes;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Draw2D;
 using Interface2D;
 using uTypes;
-using uLabeledValue;
 using calcUnit;
 using uIntTyp79_17;
 

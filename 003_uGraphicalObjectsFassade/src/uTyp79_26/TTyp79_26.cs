@@ -2,7 +2,6 @@ using System;
 using Draw2D;
 using Interface2D;
 using uTypes;
-using uLabeledValue;
 using uIntTyp79_26;
 using calcUnit;
 
