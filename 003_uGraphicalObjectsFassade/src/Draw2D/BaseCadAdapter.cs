@@ -28,7 +28,7 @@ namespace Draw2D
       lineStyles.Add(LineTypes.FOR_CENTERLINES, LineStyle.Default);
       lineStyles.Add(LineTypes.FOR_HELPLINES, LineStyle.Default);
       // Mark points keep their own style, since no property below replaces it.
-      lineStyles.Add(LineTypes.FOR_MARKPOINTS, new LineStyle() { Color = LineColor.GreenPos6, LayerName = "Markpoints", UseActualLayer = false });
+      lineStyles.Add(LineTypes.FOR_MARKPOINTS, new LineStyle() { Color = LineColor.Green, LayerName = "Markpoints", UseActualLayer = false });
     }
 
 

@@ -33,7 +33,7 @@ namespace Draw2D
       TypeNo = string.Empty;
       Parent = string.Empty;
       OD = 0;
-      View = Views.FRONT;
+      View = Views.Front;
       Position = nullPosition;
       Angle = zeroAngle;
       Parameter1 = 0;

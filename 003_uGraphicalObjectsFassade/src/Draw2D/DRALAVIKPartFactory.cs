@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Windows;
 using Interface2D;
 using uPartInterfaces;
 using uTypes;
@@ -44,16 +43,16 @@ namespace Draw2D
             {
                 Type type = typeof(IPartCreator);
                 // Runs once, on first access of Instance. Every concrete IPartCreator in the
-                // calling assembly needs a public parameterless constructor. Otherwise the
+                // Draw2D assembly needs a public parameterless constructor. Otherwise the
                 // exception ends the scan, keeping only creators added before it.
-                foreach (Type pt in Assembly.GetCallingAssembly().GetTypes().Where(p => type.IsAssignableFrom(p) && p.IsClass && !p.IsAbstract) )
+                foreach (Type pt in Assembly.GetExecutingAssembly().GetTypes().Where(p => type.IsAssignableFrom(p) && p.IsClass && !p.IsAbstract) )
                 {
                     creators.Add((IPartCreator)Activator.CreateInstance(pt));
                 }
             }
             catch (Exception e)
             {
-                MessageBox.Show(string.Format("Exception:{0}{1}{0}{0}Stacktrace:{0}{2}", Environment.NewLine, e.Message, e.StackTrace), "Exception", MessageBoxButton.OK, MessageBoxImage.Error);
+                System.Windows.Forms.MessageBox.Show(string.Format("Exception:{0}{1}{0}{0}Stacktrace:{0}{2}", Environment.NewLine, e.Message, e.StackTrace), "Exception", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
 

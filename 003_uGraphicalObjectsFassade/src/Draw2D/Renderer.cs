@@ -158,31 +158,31 @@ namespace Draw2D
               if (0 < part.Features.Count)
               {
                 cp.Parameter1 = part.Features[0].Min;
-                cp.View = Views.FRONT;
+                cp.View = Views.Front;
                 ExportOnePart(cp, part.Features[0].Unit, configuration.ExportDirectory, configuration.ShowPointNames);
-                cp.View = Views.SIDE;
+                cp.View = Views.Side;
                 ExportOnePart(cp, part.Features[0].Unit, configuration.ExportDirectory, configuration.ShowPointNames);
 
                 // Overwrites the feature's Value in the caller's data with the midpoint: min 10,
                 // max 30 gives 20.
                 part.Features[0].Value = (part.Features[0].Min + part.Features[0].Max) / 2;
                 cp.Parameter1 = part.Features[0].Value;
-                cp.View = Views.FRONT;
+                cp.View = Views.Front;
                 ExportOnePart(cp, part.Features[0].Unit, configuration.ExportDirectory, configuration.ShowPointNames);
-                cp.View = Views.SIDE;
+                cp.View = Views.Side;
                 ExportOnePart(cp, part.Features[0].Unit, configuration.ExportDirectory, configuration.ShowPointNames);
 
                 cp.Parameter1 = part.Features[0].Max;
-                cp.View = Views.FRONT;
+                cp.View = Views.Front;
                 ExportOnePart(cp, part.Features[0].Unit, configuration.ExportDirectory, configuration.ShowPointNames);
-                cp.View = Views.SIDE;
+                cp.View = Views.Side;
                 ExportOnePart(cp, part.Features[0].Unit, configuration.ExportDirectory, configuration.ShowPointNames);
               }
               else
               {
-                cp.View = Views.FRONT;
+                cp.View = Views.Front;
                 ExportOnePart(cp, string.Empty, configuration.ExportDirectory, configuration.ShowPointNames);
-                cp.View = Views.SIDE;
+                cp.View = Views.Side;
                 ExportOnePart(cp, string.Empty, configuration.ExportDirectory, configuration.ShowPointNames);
               }
             }
@@ -215,7 +215,7 @@ namespace Draw2D
         string prefix = part.GetType().Name.Replace(@"TTyp", @"Typ");
         // Placeholder 0 is not used, so the name is "TypeNo-Front" or "-Side", plus the feature
         // suffix and the extension.
-        string name = string.Format(@"{1}-{2}{3}.{4}", prefix, Parameter.TypeNo, Parameter.View == Views.FRONT ? "Front" : "Side", feature, dwg.FileExtension);
+        string name = string.Format(@"{1}-{2}{3}.{4}", prefix, Parameter.TypeNo, Parameter.View == Views.Front ? "Front" : "Side", feature, dwg.FileExtension);
         dwg.SaveDrawingAs(System.IO.Path.Combine(ExportDirectory, prefix, name));
         dwg.CloseWindow();
       }

@@ -243,7 +243,7 @@ namespace uConstantHangerLP
             Point2D pMark = new Point2D();
             p0.x = 0; p0.y = 0;
 
-            if (viewMode == Views.vFront)
+            if (viewMode == Views.Front)
             {
                 p2 = p0;
                 p3.x = l / 2; p3.y = p0.y;

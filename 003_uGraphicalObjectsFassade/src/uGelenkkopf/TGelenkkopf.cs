@@ -45,8 +45,8 @@ namespace uGelenkkopf
             // Any view other than front or side adds no elements.
             switch (viewMode)
             {
-                case Views.FrontView: FrontView(); break;
-                case Views.SideView: SideView(); break;
+                case Views.Front: FrontView(); break;
+                case Views.Side: SideView(); break;
                 default: break;
             }
         }

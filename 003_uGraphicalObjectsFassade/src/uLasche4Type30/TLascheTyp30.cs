@@ -50,10 +50,10 @@ namespace uLasche4Type30 {
 
         protected override void GenerateElements() {
             switch (viewMode) {
-                case Views.vFront:
+                case Views.Front:
                     FrontView();
                     break;
-                case Views.vSide:
+                case Views.Side:
                     SideView();
                     break;
                 default:

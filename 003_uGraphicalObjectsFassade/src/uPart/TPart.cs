@@ -19,7 +19,7 @@ namespace uPart {
     /// mapped to properties, then turned into graphical elements in local coordinates that Draw
     /// places by Rotation and Position.
     /// </summary>
-    public abstract class TPart : IPart {
+    public abstract class TPart : IPart, IDraw, IClippable, IDebug {
         protected LineTypes fCurrentLayerColorLineTyp;
 
         protected string fTypeNo;
@@ -46,9 +46,9 @@ namespace uPart {
         public static string ViewName(Views mode) {
 
             switch (mode) {
-                case Views.vFront:
+                case Views.Front:
                     return "Front View";
-                case Views.vSide:
+                case Views.Side:
                     return "Side View";
                 default:
                     return "Unknown View index";
@@ -189,7 +189,7 @@ namespace uPart {
         }
 
         protected void AddLine(Point2D startPt, Point2D EndPt) {
-            fElements.Add(new TLine(startPt, EndPt, fCurrentLayerColorLineTyp));
+            fElements.Add(new global::uGraphicalObjectsFassade.TLine(startPt, EndPt, fCurrentLayerColorLineTyp));
         }
 
         protected void AddCircle(Point2D CenterPt, double radius) {

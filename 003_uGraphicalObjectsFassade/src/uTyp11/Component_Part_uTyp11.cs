@@ -196,7 +196,7 @@ namespace uTyp11 {
 				fElements.Add((Draw2D.IDraw) tmpNut);
 				AddMarkPoint(p71b, p71b, "pEinTyp63");
 			}
-			if (viewMode == Views.FrontView) {
+			if (viewMode == Views.Front) {
 				p0.x = 0.0;
 				p0.y = 0.0;
 				p1.x = p0.x + fD2;

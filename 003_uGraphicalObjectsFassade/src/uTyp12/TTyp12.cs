@@ -110,7 +110,7 @@ namespace uTyp12
 		// The Typ11 type number above needs fTypeNo of at least six characters, otherwise
 		// Substring throws.
 		ITyp11 LTyp11;
-		if (viewMode == Interface2D.Views.vtTop)
+		if (viewMode == Interface2D.Views.Front)
 		{
 			LPosBasis.x = 0;
 			LPosBasis.y = 0;
@@ -150,7 +150,7 @@ namespace uTyp12
 			LPosTyp11Hilf.y       = -fW1 - fS2;
 			
 			LTyp11 =  (ITyp11)fPartFactory.CreatePart(new CreateParameter() {TypeNo = LTyp11_TypeNo, View = viewMode, Position = LPosTyp11Hilf, Parameter1 = fBlockPos});
-			fElements.Add(LTyp11);
+			fElements.Add((IDraw)LTyp11);
 			
 			LP1.x =  LPosTyp11Hilf.x - fGewM/2;
 			// LP1.y = -E + W1 + S2 is the lower plate edge mirrored about -E/2. LP2.y lies X + E +
@@ -252,7 +252,7 @@ namespace uTyp12
 		    // 50, LN = 3 gives -50, 0, 50 and LN = 4 gives -75, -25, 25, 75.
 		    LPosTyp11Hilf.x = -((LN-1) % 2 * fN / 2) - ((LN-1) / 2) * fN + i * fN;
 			ITyp11 LTyp11Hilf=  (ITyp11)fPartFactory.CreatePart(new CreateParameter() {TypeNo = LTyp11_TypeNo, View = viewMode, Position = LPosTyp11Hilf, Parameter1 = fBlockPos});
-			fElements.Add(LTyp11Hilf);		
+			fElements.Add((IDraw)LTyp11Hilf);		
 		
 			// After the loop, p1 and p2 mark the last Typ11's line. With LN = 0, LP2 keeps the
 			// rectangle value.

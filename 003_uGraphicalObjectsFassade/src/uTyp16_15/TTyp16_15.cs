@@ -113,7 +113,7 @@ namespace uTyp16_15
 		LPosTyp11Welle.x = 0;
 		LPosTyp11Welle.y = 0;
 		ITyp11 LTyp11Welle = (ITyp11)fPartFactory.CreatePart(new CreateParameter() {TypeNo = LTyp11_TypeNo, View = viewMode, Position = LPosTyp11Welle, Parameter1 = fBlockPos, Parent = fTypeNo});
-		fElements.Add(LTyp11Welle);
+		fElements.Add((IDraw)LTyp11Welle);
 
 		//------------------------
 		// Typ1625
@@ -124,7 +124,7 @@ namespace uTyp16_15
 		LPosTyp11Uebertrager.y = 0;
 		// fElements.Add returns the added part, which is cast so that G and J can be read. Both
 		// sub-parts get this part's block position.
-		ITyp16_25 LTyp1625 = (ITyp16_25)fElements.Add(fPartFactory.CreatePart(new CreateParameter() {TypeNo = LTyp1625_TypeNo, View = viewMode, Position = LPosTyp11Uebertrager, Parameter1 = fBlockPos, Parent = fTypeNo}));
+		ITyp16_25 LTyp1625 = (ITyp16_25)fElements.Add((IDraw)fPartFactory.CreatePart(new CreateParameter() {TypeNo = LTyp1625_TypeNo, View = viewMode, Position = LPosTyp11Uebertrager, Parameter1 = fBlockPos, Parent = fTypeNo}));
 		
 		// The Typ11 moves down to y = -G and the Typ1625 to y = J. LPosBasis uses the same -G, so
 		// this part's lines start from the Typ11's position.
@@ -137,7 +137,7 @@ namespace uTyp16_15
 		LTyp1625.Position = LPosTyp11Uebertrager; //'m Unterkante des Übertragers
 		
 
-    if (viewMode == Interface2D.Views.vtTop) 
+    if (viewMode == Interface2D.Views.Front) 
 	{
 		LPosBasis.x = 0;
 		LPosBasis.y = -LTyp1625.G;

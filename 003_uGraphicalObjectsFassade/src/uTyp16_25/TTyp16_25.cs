@@ -226,7 +226,7 @@ namespace uTyp16_25
 					fElements.Add((IDraw)Typ1611d);
 				}
 
-			if (viewMode == Views.FrontView)
+			if (viewMode == Views.Front)
 			{
 				// p0.y = -(J + G) puts p15, the upper centre, at y = 0. A shifted block raises p0
 				// as G shrinks: J = 30, G0 = 60 and block position 5 give -85.

@@ -129,10 +129,10 @@ namespace uTyp16_9
 
 		pRef.x = pBasis.x;
 		pRef.y = pBasis.y - tFuehrung.H;
-		if ( viewMode == Views.topView )//Draufsicht
+		if ( viewMode == Views.Side )//Draufsicht
 		{
 	      ITyp16_15 tFuerhung1 = (ITyp16_15)fPartFactory.CreatePart(new CreateParameter() { TypeNo = sTypeNo1, View = viewMode, Position = pPh, Parameter1 = fBlockPos, Parent = fTypeNo });
-			fElements.Add( tFuerhung1 );
+			fElements.Add( (IDraw)tFuerhung1 );
 			SetLayerColorLineTyp(LineTypes.FOR_PARTLINES);
 			// Only one guide is drawn here; a t1 by bb1 rectangle spanning x = A/2 - t1 to A/2 is
 			// mirrored about pBasis.x.
@@ -166,7 +166,7 @@ namespace uTyp16_9
 				pMVf[i].x = pLeftPart.x + i * fN;
 				pMVf[i].y = pLeftPart.y;
 				ITyp16_15 pMutter =  (ITyp16_15)fPartFactory.CreatePart(new CreateParameter() { TypeNo = sTypeNo1, View = viewMode, Position = pMVf[i], Parameter1 = fBlockPos, Parent = fTypeNo });
-				fElements.Add(pMutter);
+				fElements.Add((IDraw)pMutter);
 			}
 			// The plate reaches L/2 beyond the outer guide centres on both sides and is S deep.
 			pp9.x = pLeftPart.x - fL / 2 ;

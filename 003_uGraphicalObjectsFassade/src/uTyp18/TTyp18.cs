@@ -85,12 +85,12 @@ namespace uTyp18
             // The hanger receives the current block position; its n, bb_DA, bb_oksmp, smp_t, k1
             // and k2 feed the strap end and the nut position below.
             IConstantHangerLP k1 =  (IConstantHangerLP)fPartFactory.CreatePart(new CreateParameter() { TypeNo = subpartNo, View = viewMode, Position = phBasisVM, Parameter1 = fBlockPos, Parent = fTypeNo });
-            fElements.Add(k1);
+            fElements.Add((IDraw)k1);
 
             AddMarkPoint(pRef, phVM, "pTop");
             AddMarkPoint(pRef, phBasisVM, "pBasis");
 
-            if (viewMode == Views.topView)
+            if (viewMode == Views.Side)
             {
                 pp24UM.x = 0;
                 pp24UM.y = fR;
@@ -150,9 +150,9 @@ namespace uTyp18
                 // so it moves down 1:1 with BlockPos. E.g. W1 = 100, n = 50, bb_DA = 40, BlockPos
                 // = 10, bb_oksmp = 5, smp_t = 8 gives y = -193.
                 PhT63.y = phVM.y - fW1 - k1.n - k1.bb_DA / 2 - fBlockPos - k1.bb_oksmp - k1.smp_t;
-                ITyp63 mut =  fPartFactory.CreateNutByOD(fD2, PhT63);
+                ITyp63 mut =  (ITyp63)fPartFactory.CreateNutByOD(fD2, PhT63);
                 mut.Position = PhT63;
-                fElements.Add(mut);
+                fElements.Add((IDraw)mut);
                 SetLayerColorLineTyp(LineTypes.FOR_CENTERLINES);
 
 

@@ -120,7 +120,7 @@ namespace uTyp19
 				fPartFactory.CreatePart(new CreateParameter(){TypeNo=KLD_Type, View=viewMode,
 				Position=P1,Parameter1=fBlockPos,Parent=fTypeNo});
 
-			fElements.Add(KLD);	   
+			fElements.Add((IDraw)KLD);	   
 
 			// Hanger base sits U + t1 + h above the lower end at -E. For example, E=500, U=40,
 			// t1=10 and h=200 give -250.
@@ -159,7 +159,7 @@ namespace uTyp19
 			AddMarkPoint (Pa , P12a, "p325");
 			AddMarkPoint (Pa , P12b, "p326");
 			//-----------------------    Schraubverbindung
-			if ((Interface2D.Views)viewMode == Interface2D.Views.CATALOG_VIEW) // Katalog-Ansicht
+			if ((Interface2D.Views)viewMode == Interface2D.Views.Front) // Katalog-Ansicht
 			{
 				P2.x = P1.x;
 				P2.y = -E + U;

@@ -187,7 +187,7 @@ namespace uTyp19G
 				fPartFactory.CreatePart(new CreateParameter(){TypeNo=KLD_Type, View=viewMode,
 				Position=P1,Parameter1=fBlockPos,Parent=fTypeNo});
 
-			fElements.Add(KLD);	   
+			fElements.Add((IDraw)KLD);	   
 
 			// This adds the lug plate thickness t under the hanger base. For example, E=500, U=40,
 			// t=15, t1=10 and h=200 give -235.
@@ -212,7 +212,7 @@ namespace uTyp19G
 			uIntTyp63.ITyp63  Typ63 =  (uIntTyp63.ITyp63)fPartFactory.CreateNutByOD (Gew_gelenk , P3);
 			P3.y = P3.y + Typ63.M ;
 			Typ63.Position = P3 ;
-			fElements.Add(Typ63);
+			fElements.Add((IDraw)Typ63);
 			// The nut height also sets the height of the block below the DAS plate and the start
 			// of the rod.
 			Hoehe = Typ63.M;
@@ -259,7 +259,7 @@ namespace uTyp19G
 			AddMarkPoint (au , al, "p341");
 			AddMarkPoint (au , aj, "p342");
 			AddMarkPoint (au , ak, "p343");
-			if ((Interface2D.Views)viewMode == Interface2D.Views.CATALOG_VIEW) // Katalog-Ansicht
+			if ((Interface2D.Views)viewMode == Interface2D.Views.Front) // Katalog-Ansicht
 			{
 				f.x = G1.x;
 				f.y = G1.y - E ;

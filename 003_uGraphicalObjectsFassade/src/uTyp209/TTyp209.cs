@@ -95,7 +95,7 @@ namespace uTyp209
 			// The horizontal centre line lies at p[14].y + H1, which equals L. It extends 20 past
 			// half of B1 in the front view and past half of SG otherwise.
 			p[17].y =  p[14].y + fH1;		p[18].y = p[17].y;		// p[17], p[18]
-			if (viewMode == Views.vmVorn)
+			if (viewMode == Views.Front)
 			{	p[18].x = p[14].x + fB1/2 + 20;
 				p[17].x = p[14].x - fB1/2 - 20;
 			}

@@ -311,7 +311,7 @@ namespace uTyp20gfs
 			SetLayerColorLineTyp(LineTypes.FOR_PARTLINES);
 			// Only the front view draws circles and the boxes p0069 to p0085. Marks p16, p17 and
 			// p20 to p63 are added only in this branch, so the set of labels depends on the view.
-			if (viewMode == Views.vmVorn)
+			if (viewMode == Views.Front)
 			{	AddMirrorXArcCenter2Points(p0000, p0002, p0001, p0000.x);
 				AddMirrorXLine(p0002, p0003, p0000.x);
 				AddCircle(	p0000,	fd3/2);

@@ -318,7 +318,7 @@ namespace uTyp21
 
             SetLayerColorLineTyp(LineTypes.FOR_PARTLINES);
 
-            if (viewMode == Interface2D.Views.vtFlange)
+            if (viewMode == Interface2D.Views.Front)
             {
                 AddMirrorXLine(p5, p6, p.x);
                 AddMirrorXLine(p6, p7, p.x);

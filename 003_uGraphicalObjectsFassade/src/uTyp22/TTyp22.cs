@@ -116,7 +116,7 @@ public class TTyp22: TPart, ITyp22, IPart_Dyn_E_Dim_BlockPos, IPart_Dyn_E_Dim
 		AddMarkPoint(pBasisMark, pBasis, "pBasis");
 
 		// View2 returns early, so the label boxes at the end are drawn only in the standard view.
-		if (viewMode == Views.View2)
+		if (viewMode == Views.Side)
 		{
 			p1.x = pBasis.x;
 			p1.y = pBasis.y + fR;

@@ -170,7 +170,7 @@ public class TTyp25: TPart, ITyp25, IPart_BlockPos
 		SetLayerColorLineTyp(LineTypes.FOR_PARTLINES);
 		
 		// The K by O rectangle and its label box are drawn in View1 only.
-		if (viewMode == Views.View1)
+		if (viewMode == Views.Front)
 		{
 			AddLine(p8, p9);
 			AddLine(p9, p10);

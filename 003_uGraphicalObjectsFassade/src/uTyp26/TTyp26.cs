@@ -136,9 +136,9 @@ namespace uTyp26
 
                     // Anfang Draufsicht
                     // TYP63 rechts
-                    ITyp63 tNut1 = (ITyp63)fElements.Add(fPartFactory.CreateNutByOD(D2));
+                    ITyp63 tNut1 = (ITyp63)fElements.Add((IDraw)fPartFactory.CreateNutByOD(D2));
                     // TYP63 links dazu
-                    ITyp63 tNut2 = (ITyp63)fElements.Add(fPartFactory.CreateNutByOD(D2));
+                    ITyp63 tNut2 = (ITyp63)fElements.Add((IDraw)fPartFactory.CreateNutByOD(D2));
 
                     p10.x = p0.x;
                     // The nuts are stacked along y at one and two steps of tNut1.M above p5. With
@@ -198,7 +198,7 @@ namespace uTyp26
           
 
                     // **** BOM ****
-                    if (viewMode == Views.BOM)
+                    if (viewMode == Views.Side)
                     {
                         SetLayerColorLineTyp(LineTypes.FOR_PARTLINES);
                         p20.x = -63;

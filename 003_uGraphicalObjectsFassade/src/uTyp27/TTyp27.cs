@@ -239,7 +239,7 @@ namespace uTyp27
                     if (fAusf == 0)
                     {
                         // SAD Stütze
-                        if (viewMode == Views.XY) // View_Typ28
+                        if (viewMode == Views.Front) // View_Typ28
                         {
                             p42.x = p6.x + fSG / 2;
                             p42.y = p6.y;
@@ -277,7 +277,7 @@ namespace uTyp27
                         // around it.
                         p1u.y = p6.y - fF;
 
-                        if (viewMode == Views.XY)
+                        if (viewMode == Views.Front)
                         { // View_Typ28
                             p45.x = p44.x + fSG / 2;
                             p45.y = p44.y;
@@ -336,7 +336,7 @@ namespace uTyp27
 
                     // The XY view draws the foot as straight lines. The other views draw the
                     // tangent lines, the arcs and the two fd3 circles.
-                    if (viewMode == Views.XY)
+                    if (viewMode == Views.Front)
                     {
                         // Breite des Fußes
                         AddMirrorXLine(p31, p40, p0.x);

@@ -215,7 +215,7 @@ namespace uTyp28
                     AddMarkPoint(p30,p21,"p51");
 
                     // **** BOM ****
-                    if (viewMode == Views.BOM) {
+                    if (viewMode == Views.Side) {
                         SetLayerColorLineTyp(LineTypes.FOR_PARTLINES);
                         p22.x = -63;
                         p22.y = p0.y - 15;

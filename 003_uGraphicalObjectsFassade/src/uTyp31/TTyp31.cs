@@ -216,10 +216,10 @@ namespace uTyp31
 			// Any other view mode adds nothing beyond what the base call produces.
 			switch (viewMode)
 			{
-				case Views.FrontView:
+				case Views.Front:
 					GenerateFrontViewElements();
 					break;
-				case Views.SideView:
+				case Views.Side:
 					GenerateSideViewElements();
 					break;
 			}

@@ -285,7 +285,7 @@ namespace uTyp32
       P[52].y = P[0].y;
 
       // The top view uses B1 and R for the cross lines, and the other view uses SG.
-      if (viewMode == Views.TopView)
+      if (viewMode == Views.Front)
       {
         P[49].x = P[1].x - fB1 / 2 - 20;
 
@@ -336,7 +336,7 @@ namespace uTyp32
       AddMirrorXLine(P[34], P[35], P[0].x);
       AddMirrorXLine(P[37], P[38], P[0].x);
 
-      if (viewMode == Views.TopView)
+      if (viewMode == Views.Front)
       { //innere Sechskantdrehbefestigung nur anzeigen, wenn von oben gezeichnet
         // These lines are not mirrored because the rectangle already crosses the axis.
         AddLine(P[39], P[40]);
@@ -349,11 +349,11 @@ namespace uTyp32
 
       // The plate is anchored at P[2], which lies at depth F below the origin, with no rotation.
       ILascheTyp30 Lasche = TLascheTyp30.Create(viewMode, P[2], 0, fW, fC, fG1, fF, fR, fd3, fd5, fSG);
-      fElements.Add(Lasche);
+      fElements.Add((IDraw)Lasche);
 
       // The joint head sits at P[27], which is H1 above P[1], and is turned by a half revolution.
       IGelenkkopf Typ31 = TGelenkkopf.Create(viewMode, P[27], Math.PI, fB1, fB2, fH1, fd3, fSG);
-      fElements.Add(Typ31);
+      fElements.Add((IDraw)Typ31);
 
       SetLayerColorLineTyp(LineTypes.FOR_CENTERLINES);
       AddLine(P[47], P[48]);

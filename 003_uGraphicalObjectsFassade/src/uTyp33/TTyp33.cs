@@ -137,7 +137,7 @@ namespace uTyp33
             p[18].y = p[17].y;
 
             // The horizontal centre line spans B1 in front view and SG in any other view.
-            if (viewMode == Interface2D.Views.FRONT_VIEW)
+            if (viewMode == Interface2D.Views.Front)
             {
                 p[18].x = p[14].x + fB1 / 2d + 20d;
                 p[17].x = p[14].x - fB1 / 2d - 20d;

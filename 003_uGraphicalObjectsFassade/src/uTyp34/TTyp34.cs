@@ -308,7 +308,7 @@ namespace uTyp34
             AddMarkPoint(pmb, pExcenter, "pBasis");
 
             // Any view mode other than FRONT_VIEW takes the side-view branch.
-            if (this.viewMode == Interface2D.Views.FRONT_VIEW)
+            if (this.viewMode == Interface2D.Views.Front)
             {
                 pm1.x = pExcenter.x;
                 pm1.y = pExcenter.y;

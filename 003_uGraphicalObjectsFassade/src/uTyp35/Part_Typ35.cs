@@ -86,12 +86,12 @@ namespace uTyp35  {
 protected override void GenerateElements() {
     base.GenerateElements();
 
-    Point2D             B, E, F, G, H, I, L, M, N, O, P, R, S, T, V, X, Y, Z, a, ao, ap, AA, AF, c, is1, CL, CR;
+    Point2D             B = new Point2D(), E = new Point2D(), F = new Point2D(), G = new Point2D(), H = new Point2D(), I = new Point2D(), L = new Point2D(), M = new Point2D(), N = new Point2D(), O = new Point2D(), P = new Point2D(), R = new Point2D(), S = new Point2D(), T = new Point2D(), V = new Point2D(), X = new Point2D(), Y = new Point2D(), Z = new Point2D(), a = new Point2D(), ao = new Point2D(), ap = new Point2D(), AA = new Point2D(), AF = new Point2D(), c = new Point2D(), is1 = new Point2D(), CL = new Point2D(), CR = new Point2D();
     double              cra;
-    Point2D             p, pp;
+    Point2D             p = new Point2D(), pp = new Point2D();
 
     // B is the origin on the top edge, and the bore centre lies fE below it.
-    if ( viewMode == Views.eFrontView ) {
+    if ( viewMode == Views.Front ) {
       cra = calcUnit.calcUnit.Rad(30.0);
       B.x = 0.0;  B.y = 0.0;
       pp.x = B.x; pp.y = B.y - fE/2.0;
@@ -191,7 +191,7 @@ protected override void GenerateElements() {
       AddMarkPoint(pp, Y, "p16");
       AddMarkPoint(pp, Z, "p17");
 
-      Point2D             Pmit;
+      Point2D             Pmit = new Point2D();
 
       // The centre is 3 from both end points, matching the 3.0 offsets used for F, ap and AA.
       Pmit.x = AA.x; Pmit.y = G.y;

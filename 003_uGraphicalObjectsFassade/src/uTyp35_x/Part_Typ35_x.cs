@@ -87,13 +87,13 @@ namespace uTyp35_x  {
 protected override void GenerateElements() {
     base.GenerateElements();
 
-    Point2D             B, E, F, G, H, I, L, M, N, O, P, R, S, T, V, X, Y, Z, a, ao, ap, AA, c, is1, Pmit, CL, CR;
+    Point2D             B = new Point2D(), E = new Point2D(), F = new Point2D(), G = new Point2D(), H = new Point2D(), I = new Point2D(), L = new Point2D(), M = new Point2D(), N = new Point2D(), O = new Point2D(), P = new Point2D(), R = new Point2D(), S = new Point2D(), T = new Point2D(), V = new Point2D(), X = new Point2D(), Y = new Point2D(), Z = new Point2D(), a = new Point2D(), ao = new Point2D(), ap = new Point2D(), AA = new Point2D(), c = new Point2D(), is1 = new Point2D(), Pmit = new Point2D(), CL = new Point2D(), CR = new Point2D();
     double              cra;
-    Point2D             p, pp;
+    Point2D             p = new Point2D(), pp = new Point2D();
 
     // All points are relative to B at the origin, which is the top edge. The bore centre lies fE
     // below it, at (B.x, B.y - fE).
-    if ( viewMode == Views.eFrontView ) {
+    if ( viewMode == Views.Front ) {
       // Math.Tan takes radians, so the 30 degree flank angle is converted first.
       cra = calcUnit.calcUnit.Rad(30.0);
       B.x = 0.0;  B.y = 0.0;

@@ -187,7 +187,7 @@ namespace uTyp36
             pMarkBase.y = pBasis.y - fE / 2;
             AddMarkPoint(pMarkBase, pBasis, "pBasis");
             // Only Views.A takes this branch. Views.B and any other value draw the second view.
-            if (viewMode == Views.A)
+            if (viewMode == Views.Front)
             {
                 Double alpha; Double y0;
 

@@ -496,7 +496,7 @@ namespace uTyp37
 
             // The top view is chosen by viewMode. Any other view picks its layout from the type
             // ending TypEnde, not from which side was asked for.
-            if (viewMode == Interface2D.Views.top)
+            if (viewMode == Interface2D.Views.Front)
             {
                 P23.x = P0.x;
                 // Centre of the DA circles, E − EB below the origin. The arcs, P42 and the centre

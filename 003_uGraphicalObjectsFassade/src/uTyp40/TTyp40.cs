@@ -71,7 +71,7 @@ namespace uTyp40
 			p5 = Points[5];
 			p6 = Points[6];
 
-			if (viewMode == Views.vFront)
+			if (viewMode == Views.Front)
 			{
 				// Example DA = 50, d2 = 4, B = 20: p0 = (-29, 0), p1 = (-29, -20), p2 = (-25,
 				// -20), p3 = (-25, 0).

@@ -129,7 +129,7 @@ namespace uTyp41_1
 			p14.y = p2.y - 20.0;
 
 			SetLayerColorLineTyp(LineTypes.FOR_PARTLINES);  //partlines
-			if (viewMode == Views.vFront)
+			if (viewMode == Views.Front)
 			{
 				AddLine(p0, p1);
 				AddLine(p1, p2);

@@ -163,7 +163,7 @@ namespace uTyp41_3
 
 
 			SetLayerColorLineTyp(LineTypes.FOR_PARTLINES);  //partlines
-			if (viewMode == Views.vFront)
+			if (viewMode == Views.Front)
 			{
 				AddLine(p4, p5);
 				AddLine(p5, p6);

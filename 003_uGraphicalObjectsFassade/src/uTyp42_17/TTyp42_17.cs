@@ -176,7 +176,7 @@ namespace uTyp42_17
             AddMarkPoint(p, pBasis, "pBasis");
 
             // Any view other than FRONT_VIEW draws the side view in the else branch.
-            if (viewMode == Interface2D.Views.FRONT_VIEW)
+            if (viewMode == Interface2D.Views.Front)
             {
 
                 p1 = new Point2D(0, 0);

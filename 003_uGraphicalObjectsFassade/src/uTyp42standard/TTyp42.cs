@@ -148,7 +148,7 @@ namespace uTyp42standard
 			a3 = 0.0F;
 			a4 = 0.0F;
 
-			if (viewMode == Views.vFront)
+			if (viewMode == Views.Front)
 			{
 				p0.x = 0.0;
 				p0.y = 0.0;

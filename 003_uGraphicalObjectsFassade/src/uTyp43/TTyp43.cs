@@ -144,7 +144,7 @@ namespace uTyp43
             Point2D p = new Point2D();
 
             // Any view other than FRONT_VIEW draws the side view in the else branch.
-            if (viewMode == Interface2D.Views.FRONT_VIEW)
+            if (viewMode == Interface2D.Views.Front)
             {
                 p0.x = 0;
                 p0.y = 0;

@@ -173,7 +173,7 @@ namespace uTyp44B
             dVersatz = fDa / 2.0 - 3.0 * fN;
 
             // Any view mode other than Views.vSide gets the front view.
-            if (viewMode == Views.vSide)
+            if (viewMode == Views.Side)
                 {
                 // With pRundrohrMitte at (0, F), every term pRundrohrMitte.y − fF is 0. In this
                 // view pMitteZugring therefore sits at the origin, and the mirror axis is x = 0.

@@ -278,7 +278,7 @@ namespace uTyp44T600
 			faktorHalb = 0.5;
 			faktorZweiDrittel = 2.0 / 3.0;
 
-			if (viewMode == Views.Draufsicht)
+			if (viewMode == Views.Front)
 			{
 				p0.x = 0.0;
 				p0.y = 0.0;

@@ -119,7 +119,7 @@ namespace uTyp45
 			Point2D p22 = new Point2D();
 			Point2D pMb = new Point2D();
 
-			if (viewMode == Views.Seitenansicht)
+			if (viewMode == Views.Side)
 			{
 				// Side view. p0 lies B/2 below the origin, so the outline spans y = 0 down to -B.
 				// Every mark point is stored relative to pMb, which is E/2 below p0.

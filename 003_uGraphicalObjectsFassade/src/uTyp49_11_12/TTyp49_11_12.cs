@@ -105,7 +105,7 @@ namespace uTyp49_11_12
 
             // Views.TopView gets the top view, and every other view mode gets the side view in the
             // else branch.
-            if (viewMode == Interface2D.Views.TopView)
+            if (viewMode == Interface2D.Views.Front)
             {
                 p1.x = 0;
                 p1.y = 0;

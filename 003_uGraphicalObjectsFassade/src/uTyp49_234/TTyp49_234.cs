@@ -328,7 +328,7 @@ namespace uTyp49_234
 
             // We use 2 different calls for each view
 
-            if (viewMode == Interface2D.Views.SV)
+            if (viewMode == Interface2D.Views.Side)
             {
                 GenerateElements_SideView();
             }
@@ -481,7 +481,7 @@ namespace uTyp49_234
             SR = (uIntTyp42standard.ITyp42standard)fPartFactory.CreatePart(new Draw2D.CreateParameter
             {
                 TypeNo = typeN,
-                View = Interface2D.Views.FV,
+                View = Interface2D.Views.Front,
                 Position = trans
             });
 
@@ -1465,7 +1465,7 @@ namespace uTyp49_234
             SR = (uIntTyp42standard.ITyp42standard)fPartFactory.CreatePart(new Draw2D.CreateParameter
             {
                 TypeNo = typeN,
-                View = Interface2D.Views.FV,
+                View = Interface2D.Views.Front,
                 Position = trans
             });
 
@@ -2028,7 +2028,7 @@ namespace uTyp49_234
             SR = (uIntTyp42standard.ITyp42standard)fPartFactory.CreatePart(new Draw2D.CreateParameter
                 {
                     TypeNo = typeN,
-                    View = Interface2D.Views.FV,
+                    View = Interface2D.Views.Front,
                     Position = trans
                 });
             

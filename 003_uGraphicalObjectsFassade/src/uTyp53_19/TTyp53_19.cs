@@ -130,7 +130,7 @@ namespace uTyp53_19
             // front view uses indices up to 13.
             List<Point2D> pts = CreatePoints(16 + 25);
             Point2D IM = new Point2D();
-            if (viewMode == Views.isoView)
+            if (viewMode == Views.Side)
             {
                 double x1, x2, x3, x4, y1, y2, y3, d1, d2;
                 IM.x = 0;

@@ -361,7 +361,7 @@ namespace uTyp53_29
             calcUnit.calcUnit.GetGeradenSchnittPkt4Pts(pSP[13], pG[3], pG[9], pRL[2], pRL[3]); //535
 
 
-            if (viewMode == Interface2D.Views.v2D)
+            if (viewMode == Interface2D.Views.Front)
             {
                 // The pSP points computed above are where housing and roller lines cross the
                 // profile top pRL[2]–pRL[3] or the housing walls. The branches below end visible
@@ -874,30 +874,30 @@ namespace uTyp53_29
             // same type number.
             nut.Position = pM_S[1];
             nut.Rotation = new Interface2D.Degree(270.0);
-            fElements.Add(nut);
+            fElements.Add((Draw2D.IDraw)nut);
 
 
-            fElements.Add(fPartFactory.CreatePart(new Draw2D.CreateParameter
+            fElements.Add((Draw2D.IDraw)fPartFactory.CreatePart(new Draw2D.CreateParameter
             {
                 TypeNo = nut.Typ,
-                View = Interface2D.Views.v2D,
+                View = Interface2D.Views.Front,
                 Position = pM_S[2],
                 Angle = new Interface2D.Degree(270.0)
             }));
 
-            fElements.Add(fPartFactory.CreatePart(new Draw2D.CreateParameter
+            fElements.Add((Draw2D.IDraw)fPartFactory.CreatePart(new Draw2D.CreateParameter
             {
                 TypeNo = nut.Typ,
-                View = Interface2D.Views.v2D,
+                View = Interface2D.Views.Front,
                 Position = pM_S[3],
                 Angle = new Interface2D.Degree(90.0)
             }));
 
 
-            fElements.Add(fPartFactory.CreatePart(new Draw2D.CreateParameter
+            fElements.Add((Draw2D.IDraw)fPartFactory.CreatePart(new Draw2D.CreateParameter
             {
                 TypeNo = nut.Typ,
-                View = Interface2D.Views.v2D,
+                View = Interface2D.Views.Front,
                 Position = pM_S[4],
                 Angle = new Interface2D.Degree(90.0)
             }));

@@ -161,7 +161,7 @@ namespace uTyp54_19a
 					LP[5].x = LP[4].x;
 				}
 			SetLayerColorLineTyp(LineTypes.FOR_PARTLINES);
-			if ((viewMode == Views.m_eFrontView))
+			if ((viewMode == Views.Front))
 			{
 				AddArc(Fixpunkt[0], fR, phi1_winkel, phi2_Ende);
 				AddMirrorXLine(Fixpunkt[1], Fixpunkt[2], Fixpunkt[0].x);

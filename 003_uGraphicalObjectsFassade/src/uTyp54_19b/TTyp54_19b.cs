@@ -197,7 +197,7 @@ namespace uTyp54_19b
 				}
 			}
 			SetLayerColorLineTyp(LineTypes.FOR_PARTLINES);
-			if ((viewMode == Views.m_eFrontView))
+			if ((viewMode == Views.Front))
 			{
 				AddLine(Fixpunkt[0], Fixpunkt[1]);
 				AddArc(Fixpunkt[8], fR - fs, calcUnit.calcUnit.Rad(240), calcUnit.calcUnit.Rad(300));

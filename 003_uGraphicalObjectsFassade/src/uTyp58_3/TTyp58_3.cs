@@ -64,7 +64,7 @@ namespace uTyp58_3
             p1.y = 0.0d + fL / 2.0d;
 
 
-            if (viewMode == Views.vFac1)
+            if (viewMode == Views.Front)
             {
                 #region calculate Points
                 // Base plate: A wide and t thick, starting at y = 0.

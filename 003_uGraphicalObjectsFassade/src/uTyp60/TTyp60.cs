@@ -132,7 +132,7 @@ namespace uTyp60
 
 			// Front view. It ends with return, so the side-view code below runs only for other
 			// views.
-			if (viewMode == Views.vFac1)
+			if (viewMode == Views.Front)
 			{
 				// Punkte berechnen
 				p1.x = pBasis.x + (A / 2);

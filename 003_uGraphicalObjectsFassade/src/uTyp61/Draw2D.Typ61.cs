@@ -111,7 +111,7 @@ namespace uTyp61
 
 			// Draw selects the half-section front view. Any other view mode gives the side view
 			// with rounded edges.
-			if (viewMode == Interface2D.Views.Draw) {
+			if (viewMode == Interface2D.Views.Front) {
 				//	Aufsteigende Linie von Nullpunkt auf Kante Halbrohr
 				Point2D p1,p2,p3,p4,p5,p6,p7,p8,p9,p10,p11,p12,p13,p14,p15,p16,p17,p18,p19,p20,p21,p22,p23,p24,p25,p26,p50,p51,p52,p53;
 				

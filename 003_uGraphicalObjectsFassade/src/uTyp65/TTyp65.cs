@@ -110,10 +110,10 @@ namespace uTyp65
             p3.x = pBasis.x + (fD2 / 2.0);
             // A 45° chamfer makes the drop equal the radial step, e.g. Kd = 20 and D2 = 30 give p3
             // (15, -5), and p4 lies 5 above the bottom.
-            p3.y = pBasis.y - ((p3.x - p1.x) * Math.Tan(45.0 * PI / 180.0));
+            p3.y = pBasis.y - ((p3.x - p1.x) * Math.Tan(45.0 * Math.PI / 180.0));
 
             p4.x = p3.x;
-            p4.y = p2.y + ((p4.x - p2.x) * Math.Tan(45.0 * PI / 180.0));
+            p4.y = p2.y + ((p4.x - p2.x) * Math.Tan(45.0 * Math.PI / 180.0));
 
             p5.x = pBasis.x;
             p5.y = p3.y;

@@ -318,7 +318,7 @@ namespace uTyp70
             {
                 // Top and side views use different dimensions, with the cases for digits 2 and 3
                 // swapping roles between views. A view other than veTop takes the else branch.
-                if (viewMode == Interface2D.Views.veTop)
+                if (viewMode == Interface2D.Views.Front)
                     switch (idx)
                     {
                         case 1:

@@ -151,7 +151,7 @@ namespace uTyp71
 
             // Points p1..p8, p50 and p51 exist only in the installed view. The plain view adds its
             // own p1..p4 in the else branch.
-            if (viewMode == Views.AS_IS)
+            if (viewMode == Views.Front)
             {
                 // Rectangle p1..p3 sits F wide at the outer edge A1 / 2 and is T high, e.g. A1 =
                 // 100, F = 10, T = 8 give (40, 0) to (50, 8).
@@ -175,7 +175,7 @@ namespace uTyp71
                 SetLayerColorLineTyp(LineTypes.FOR_PARTLINES);
             }
 
-            if (viewMode == Views.AS_IS)
+            if (viewMode == Views.Front)
             {
                 AddMirrorXRectAngle(Points["p1"], Points["p3"], Points["pBasis"].x);
                 AddMirrorXLine(Points["p5"], Points["p6"], Points["pBasis"].x);

@@ -118,7 +118,7 @@ namespace uTyp72
 
             // In the plain view p5, and so p6, sit on the axis, so the p6-p9 line spans both
             // halves and no vertical p5-p6 line is drawn.
-            if (viewMode == Views.AS_IS)
+            if (viewMode == Views.Front)
             {
                 p5.x = pBasis.x + dMontage;
                 p5.y = pBasis.y;
@@ -159,7 +159,7 @@ namespace uTyp72
             // Each Add call uses the layer set last, so this call must come before the outline.
             SetLayerColorLineTyp(LineTypes.FOR_PARTLINES);
                   
-            if (viewMode == Views.AS_IS)
+            if (viewMode == Views.Front)
             {
                 AddMirrorXLine(p5, p6, pBasis.x);
                 AddMirrorXLine(p6, p9, pBasis.x);

@@ -171,7 +171,7 @@ namespace uTyp73_1
             double dummy;
             p1.x = 0;
             p1.y = 0;
-            if (viewMode == Views.VM_Horizontal)
+            if (viewMode == Views.Front)
             {
                 p2.x = p1.x + fA / 2.0;
                 p2.y = p1.y;

@@ -195,7 +195,7 @@ namespace uTyp73_3
             // Used for p51 to p54 at the outer bolt end: D1 = 20 gives dx = 1.
             dx = 0.05 * fD1;  //Berechnung Radien des Bolzenrandes
 
-            if (viewMode == Views.VM_Horizontal)
+            if (viewMode == Views.Front)
             {
                 p1.x = pMark.x + fA / 2.0;
                 p1.y = pMark.y;

@@ -76,7 +76,7 @@ namespace uTyp75 {
             Point2D pM1 = new Point2D();
             Point2D pM2 = new Point2D();
             Point2D pMSF = new Point2D();
-            if ((this.viewMode == Views.vMain)) {
+            if ((this.viewMode == Views.Front)) {
                 pBasis.x = 0;
                 pBasis.y = 0;
                 p1.x = (0 + (this.fA / 2));

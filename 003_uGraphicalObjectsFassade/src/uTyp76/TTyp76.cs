@@ -194,7 +194,7 @@ namespace uTyp76 {
             List<Point2D> P = this.CreatePoints(41);
             int i;
             Point2D pMSF = new Point2D();
-            if ((this.viewMode == Views.vMain)) {
+            if ((this.viewMode == Views.Front)) {
                 // P[0] sits R4 above the origin and is the centre of one R4 arc, P[7] of the
                 // other.
                 P[0].x = (0 - (this.fL / 2));

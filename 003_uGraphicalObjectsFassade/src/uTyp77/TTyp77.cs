@@ -97,7 +97,7 @@ namespace uTyp77 {
             double phi;
             Point2D pMSF = new Point2D();
             Point2D pMP2 = new Point2D();
-            if ((this.viewMode == Views.vMain)) {
+            if ((this.viewMode == Views.Front)) {
                 // Bottom edge of width B at the lowest point of the R2 circles, which are centred
                 // at y = -E.
                 P[0].x = (0 - (this.fB / 2));

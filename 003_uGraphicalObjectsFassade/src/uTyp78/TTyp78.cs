@@ -213,7 +213,7 @@ namespace uTyp78
 
       SetLayerColorLineTyp(LineTypes.FOR_PARTLINES);
 
-      if (viewMode == Views.VIEWMODE_PLAN)
+      if (viewMode == Views.Front)
       {
 
 

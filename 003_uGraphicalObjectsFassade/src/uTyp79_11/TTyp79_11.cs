@@ -156,7 +156,7 @@ namespace uTyp79_11
       // The sub-part uses this part's own view, rotated 180 degrees.
       var tmpPart = (uIntTyp21.ITyp21)fPartFactory.CreatePart(new CreateParameter() { TypeNo = strPartNo, View = this.viewMode, Position = this.Origin, Angle = new Degree(180), Parameter1 = H });
 
-      if (viewMode == Views.VIEWMODE_PLAN)
+      if (viewMode == Views.Front)
       {
         // Lines stop A/2 short of each end, so L 2000 and A 100 run from -950 to 950.
         p[0].x = 0 - fL / 2 + fA / 2;

@@ -165,9 +165,9 @@ namespace uTyp79_15
 
       // Sub-parts use the other view: section when this part is in plan, and plan when it is in
       // section.
-      Interface2D.Views PartViewMode = Views.VIEWMODE_PLAN;
-      if (viewMode == Views.VIEWMODE_PLAN)
-        PartViewMode = Views.VIEWMODE_SECTION;
+      Interface2D.Views PartViewMode = Views.Front;
+      if (viewMode == Views.Front)
+        PartViewMode = Views.Side;
 
       // Created first to read its dimensions for trafo; only the section branch draws this
       // instance. A factory result that is not ITyp11 fails the cast here.
@@ -176,7 +176,7 @@ namespace uTyp79_15
       // 5 with own E 20 give 55.
       var trafo = -tmpPart.E + tmpPart.BlockPos - tmpPart.X + fE;
 
-      if (viewMode == Views.VIEWMODE_PLAN)
+      if (viewMode == Views.Front)
       {
         SetLayerColorLineTyp(LineTypes.FOR_PARTLINES);
         p[0].x = 0;

@@ -142,8 +142,8 @@ namespace uTyp79_17
 
                 // Typ18 is drawn in the opposite view: Front when this part is Top, and Top
                 // otherwise. All other parts use viewMode.
-                OtherView = Views.Top;
-                if (viewMode==Views.Top)
+                OtherView = Views.Side;
+                if (viewMode==Views.Side)
                     OtherView = Views.Front;
            
                 // For a row meeting E <= Parameter2 this is zero or more; for example, 250 - 200 =
@@ -174,7 +174,7 @@ namespace uTyp79_17
 
                 #region Zeichnen
 
-                if (viewMode == Views.Top)
+                if (viewMode == Views.Side)
                 {
                     // These are separate instances for the second end, since the first ones are in
                     // fElements after pass 0.

@@ -324,7 +324,7 @@ namespace uTyp79_3x
 
 
             // das Bauteil generieren
-            if (viewMode == Interface2D.Views.SIDE_VIEW)
+            if (viewMode == Interface2D.Views.Side)
             {
                 // Sicht von der Seite			
                 p50.x = bPos.x;
