@@ -310,9 +310,9 @@ namespace CatalogUI
                         return;
                     }
 
-                    // "All" takes every group from PG1 to PG6. "ProductGroup" keeps only the
+                    // "All" takes every group from PG1 to PG7. "ProductGroup" keeps only the
                     // groups that contain the current product.
-                    for (ProductGroup.ProductGroups pg = ProductGroup.ProductGroups.PG1; pg <= ProductGroup.ProductGroups.PG6; pg++)
+                    for (ProductGroup.ProductGroups pg = ProductGroup.ProductGroups.PG1; pg <= ProductGroup.ProductGroups.PG7; pg++)
                     {
                         List<Product.Products> products = ProductContainer.AllProducts[pg];
 

@@ -68,7 +68,7 @@ namespace CatalogUI
         /// </summary>
         private Settings()
         {
-            Direction = Views.Isometric;
+            Direction = Views.Front;
             Angle = new Angle { Degree = 0 };
             ShowPointNames = false;
             ShowWindowAfterInsert = true;
@@ -132,17 +132,17 @@ namespace CatalogUI
             int value = (int)GetValue(key, ColorToInt(defValue));
             switch (value)
             {
-                case 0xffffff: return LineColor.white;
-                case 0x000000: return LineColor.black;
-                case 0x00ffff: return LineColor.cyan;
-                case 0x0000ff: return LineColor.blue;
-                case 0x808080: return LineColor.gray;
-                case 0xc0c0c0: return LineColor.lightgray;
-                case 0x008000: return LineColor.green;
-                case 0xffff00: return LineColor.yellow;
-                case 0xff0000: return LineColor.red;
-                case 0xff00ff: return LineColor.magenta;
-                default: return LineColor.white;
+                case 0xffffff: return LineColor.White;
+                case 0x000000: return LineColor.Black;
+                case 0x00ffff: return LineColor.Cyan;
+                case 0x0000ff: return LineColor.Blue;
+                case 0x808080: return LineColor.Gray;
+                case 0xc0c0c0: return LineColor.LightGray;
+                case 0x008000: return LineColor.Green;
+                case 0xffff00: return LineColor.Yellow;
+                case 0xff0000: return LineColor.Red;
+                case 0xff00ff: return LineColor.Magenta;
+                default: return LineColor.White;
             }
         }
 
@@ -154,33 +154,33 @@ namespace CatalogUI
         {
             switch (color)
             {
-                case LineColor.white: return 0x00ffffff;
-                case LineColor.black: return 0x00000000;
-                case LineColor.cyan: return 0x0000ffff;
-                case LineColor.blue: return 0x000000ff;
-                case LineColor.gray: return 0x00808080;
-                case LineColor.lightgray: return 0x00c0c0c0;
-                case LineColor.green: return 0x00008000;
-                case LineColor.yellow: return 0x00ffff00;
-                case LineColor.red: return 0x00ff0000;
-                case LineColor.magenta: return 0x00ff00ff;
+                case LineColor.White: return 0x00ffffff;
+                case LineColor.Black: return 0x00000000;
+                case LineColor.Cyan: return 0x0000ffff;
+                case LineColor.Blue: return 0x000000ff;
+                case LineColor.Gray: return 0x00808080;
+                case LineColor.LightGray: return 0x00c0c0c0;
+                case LineColor.Green: return 0x00008000;
+                case LineColor.Yellow: return 0x00ffff00;
+                case LineColor.Red: return 0x00ff0000;
+                case LineColor.Magenta: return 0x00ff00ff;
                 default: return 0x00000000;
             }
         }
 
         /// <summary>
-        /// An unknown stored code reads as Continuous, whatever defValue is.
+        /// An unknown stored code reads as Solid, whatever defValue is.
         /// </summary>
         private LineType GetValue(string key, LineType defValue)
         {
             int value = (int)GetValue(key, LineTypeToInt(defValue));
             switch (value)
             {
-                case 0: return LineType.Continuous;
-                case 1: return LineType.Dashed;
-                case 2: return LineType.CenterLine;
-                case 3: return LineType.PhantomLine;
-                default: return LineType.Continuous;
+                case 0: return LineType.Solid;
+                case 1: return LineType.Dash;
+                case 2: return LineType.Dot;
+                case 3: return LineType.DashDot;
+                default: return LineType.Solid;
             }
         }
 
@@ -192,10 +192,10 @@ namespace CatalogUI
         {
             switch (color)
             {
-                case LineType.Continuous: return 0;
-                case LineType.Dashed: return 1;
-                case LineType.CenterLine: return 2;
-                case LineType.PhantomLine: return 3;
+                case LineType.Solid: return 0;
+                case LineType.Dash: return 1;
+                case LineType.Dot: return 2;
+                case LineType.DashDot: return 3;
                 default: return 0;
             }
         }
@@ -250,13 +250,13 @@ namespace CatalogUI
 
         public LineColor PartColor
         {
-            get { return GetValue(regKeyPartColor, LineColor.white); }
+            get { return GetValue(regKeyPartColor, LineColor.White); }
             internal set { SetValue(regKeyPartColor, ColorToInt(value)); }
         }
 
         public LineType PartLineTyp
         {
-            get { return GetValue(regKeyPartLineTyp, LineType.Continuous); }
+            get { return GetValue(regKeyPartLineTyp, LineType.Solid); }
             internal set { SetValue(regKeyPartLineTyp, LineTypeToInt(value)); }
         }
 
@@ -276,13 +276,13 @@ namespace CatalogUI
 
         public LineColor CenterLineColor
         {
-            get { return GetValue(regKeyCenterLineColor, LineColor.gray); }
+            get { return GetValue(regKeyCenterLineColor, LineColor.Gray); }
             internal set { SetValue(regKeyCenterLineColor, ColorToInt(value)); }
         }
 
         public LineType CenterLineLineTyp
         {
-            get { return GetValue(regKeyCenterLineLineTyp, LineType.PhantomLine); }
+            get { return GetValue(regKeyCenterLineLineTyp, LineType.DashDot); }
             internal set { SetValue(regKeyCenterLineLineTyp, LineTypeToInt(value)); }
         }
 
@@ -301,13 +301,13 @@ namespace CatalogUI
 
         public LineColor HelpLineColor
         {
-            get { return GetValue(regKeyHelpLineColor, LineColor.cyan); }
+            get { return GetValue(regKeyHelpLineColor, LineColor.Cyan); }
             internal set { SetValue(regKeyHelpLineColor, ColorToInt(value)); }
         }
 
         public LineType HelpLineLineTyp
         {
-            get { return GetValue(regKeyHelpLineLineTyp, LineType.Dashed); }
+            get { return GetValue(regKeyHelpLineLineTyp, LineType.Dash); }
             internal set { SetValue(regKeyHelpLineLineTyp, LineTypeToInt(value)); }
         }
 
@@ -324,7 +324,7 @@ namespace CatalogUI
         }
 
         /// <summary>
-        /// Stored as the enum member's name in text. Any unrecognised text reads as AllCatalogs.
+        /// Stored as text: AllCatalogs, MetricCatalog or ImperialCatalog. Any unrecognised text reads as All.
         /// </summary>
         public Catalogs Catalog
         {
@@ -333,10 +333,10 @@ namespace CatalogUI
                 string catalog = (string)GetValue(regKeyCatalog, "AllCatalogs");
                 switch (catalog)
                 {
-                    case "AllCatalogs": return Catalogs.AllCatalogs;
-                    case "MetricCatalog": return Catalogs.MetricCatalog;
-                    case "ImperialCatalog": return Catalogs.ImperialCatalog;
-                    default: return Catalogs.AllCatalogs;
+                    case "AllCatalogs": return Catalogs.All;
+                    case "MetricCatalog": return Catalogs.Metric;
+                    case "ImperialCatalog": return Catalogs.Imperial;
+                    default: return Catalogs.All;
                 }
             }
             // A value not listed here writes nothing and raises no Changed event.
@@ -344,16 +344,16 @@ namespace CatalogUI
             {
                 switch (value)
                 {
-                    case Catalogs.AllCatalogs: SetValue(regKeyCatalog, "AllCatalogs"); break;
-                    case Catalogs.MetricCatalog: SetValue(regKeyCatalog, "MetricCatalog"); break;
-                    case Catalogs.ImperialCatalog: SetValue(regKeyCatalog, "ImperialCatalog"); break;
+                    case Catalogs.All: SetValue(regKeyCatalog, "AllCatalogs"); break;
+                    case Catalogs.Metric: SetValue(regKeyCatalog, "MetricCatalog"); break;
+                    case Catalogs.Imperial: SetValue(regKeyCatalog, "ImperialCatalog"); break;
                 }
             }
         }
 
         /// <summary>
-        /// An empty or unrecognised stored text reads as None, and None is written as an empty
-        /// string. So "never set" and "explicitly None" look the same.
+        /// An empty or unrecognised stored text reads as All, and All is written as an empty
+        /// string. So "never set" and "explicitly All" look the same.
         /// </summary>
         public Nuclear NuclearSel
         {
@@ -364,14 +364,14 @@ namespace CatalogUI
                 {
                     case "Yes": return Nuclear.Yes;
                     case "No": return Nuclear.No;
-                    default: return Nuclear.None;
+                    default: return Nuclear.All;
                 }
             }
             internal set
             {
                 switch (value)
                 {
-                    case Nuclear.None: SetValue(regKeyNuclearSel, ""); break;
+                    case Nuclear.All: SetValue(regKeyNuclearSel, ""); break;
                     case Nuclear.Yes: SetValue(regKeyNuclearSel, "Yes"); break;
                     case Nuclear.No: SetValue(regKeyNuclearSel, "No"); break;
                 }
@@ -458,9 +458,9 @@ namespace CatalogUI
         {
             public Config()
             {
-                Partline = new LineStyle(Layers.Partline);
-                Centerline = new LineStyle(Layers.Centerline);
-                Helpline = new LineStyle(Layers.Helpline);
+                Partline = new LineStyle(Layers.PartLines);
+                Centerline = new LineStyle(Layers.CenterLines);
+                Helpline = new LineStyle(Layers.HelpLines);
             }
 
             #region IConfiguration Members
@@ -509,7 +509,7 @@ namespace CatalogUI
 
         /// <summary>
         /// Routes each ILineStyle member to the part, centre-line or help-line setting chosen by
-        /// the layer given at construction. Every access reads the registry. Undefined, or any
+        /// the layer given at construction. Every access reads the registry. MarkPoints, or any
         /// other layer, throws InvalidOperationException.
         /// </summary>
         private class LineStyle : ILineStyle
@@ -529,10 +529,10 @@ namespace CatalogUI
                 {
                     switch (layer)
                     {
-                        case Layers.Partline: return Settings.instance.PartColor;
-                        case Layers.Centerline: return Settings.instance.CenterLineColor;
-                        case Layers.Helpline: return Settings.instance.HelpLineColor;
-                        case Layers.Undefined:
+                        case Layers.PartLines: return Settings.instance.PartColor;
+                        case Layers.CenterLines: return Settings.instance.CenterLineColor;
+                        case Layers.HelpLines: return Settings.instance.HelpLineColor;
+                        case Layers.MarkPoints:
                         default: throw new InvalidOperationException();
                     }
                 }
@@ -544,10 +544,10 @@ namespace CatalogUI
                 {
                     switch (layer)
                     {
-                        case Layers.Partline: return Settings.instance.PartLineTyp;
-                        case Layers.Centerline: return Settings.instance.CenterLineLineTyp;
-                        case Layers.Helpline: return Settings.instance.HelpLineLineTyp;
-                        case Layers.Undefined:
+                        case Layers.PartLines: return Settings.instance.PartLineTyp;
+                        case Layers.CenterLines: return Settings.instance.CenterLineLineTyp;
+                        case Layers.HelpLines: return Settings.instance.HelpLineLineTyp;
+                        case Layers.MarkPoints:
                         default: throw new InvalidOperationException();
                     }
                 }
@@ -559,10 +559,10 @@ namespace CatalogUI
                 {
                     switch (layer)
                     {
-                        case Layers.Partline: return Settings.instance.PartLayerName;
-                        case Layers.Centerline: return Settings.instance.CenterlineLayerName;
-                        case Layers.Helpline: return Settings.instance.HelplineLayerName;
-                        case Layers.Undefined:
+                        case Layers.PartLines: return Settings.instance.PartLayerName;
+                        case Layers.CenterLines: return Settings.instance.CenterlineLayerName;
+                        case Layers.HelpLines: return Settings.instance.HelplineLayerName;
+                        case Layers.MarkPoints:
                         default: throw new InvalidOperationException();
                     }
                 }
@@ -574,10 +574,10 @@ namespace CatalogUI
                 {
                     switch (layer)
                     {
-                        case Layers.Partline: return Settings.instance.PartUseActualLayer;
-                        case Layers.Centerline: return Settings.instance.CenterlineUseActualLayer;
-                        case Layers.Helpline: return Settings.instance.HelplineUseActualLayer;
-                        case Layers.Undefined:
+                        case Layers.PartLines: return Settings.instance.PartUseActualLayer;
+                        case Layers.CenterLines: return Settings.instance.CenterlineUseActualLayer;
+                        case Layers.HelpLines: return Settings.instance.HelplineUseActualLayer;
+                        case Layers.MarkPoints:
                         default: throw new InvalidOperationException();
                     }
                 }

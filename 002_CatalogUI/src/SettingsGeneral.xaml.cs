@@ -23,13 +23,13 @@ namespace CatalogUI
             DependencyProperty.Register("CatalogRadioButton",
                                         typeof(Catalogs),
                                         typeof(SettingsGeneral),
-                                        new PropertyMetadata(Catalogs.OLD, CatalogChanged));
+                                        new PropertyMetadata(Catalogs.All, CatalogChanged));
 
         public static readonly DependencyProperty NuclearRadioButtonProperty =
             DependencyProperty.Register("NuclearRadioButton",
                                         typeof(Nuclear),
                                         typeof(SettingsGeneral),
-                                        new PropertyMetadata(Nuclear.Without, NuclearChanged));
+                                        new PropertyMetadata(Nuclear.All, NuclearChanged));
 
         public SettingsGeneral()
         {

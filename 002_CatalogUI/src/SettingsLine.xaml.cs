@@ -27,12 +27,12 @@ namespace CatalogUI
         public static readonly DependencyProperty SelectedColorProperty =
             DependencyProperty.Register("SelectedColor", typeof(LineColor),
             typeof(SettingsLine),
-            new PropertyMetadata(LineColor.ByLayer, ColorChanged));
+            new PropertyMetadata(LineColor.White, ColorChanged));
 
         public static readonly DependencyProperty SelectedLineTypeProperty =
             DependencyProperty.Register("SelectedLineType", typeof(LineType),
             typeof(SettingsLine),
-            new PropertyMetadata(LineType.ByLayer, LineTypeChanged));
+            new PropertyMetadata(LineType.Solid, LineTypeChanged));
 
         /// <summary>
         /// A saved true loads without a callback; only a saved false fires UseActualLayerChanged
