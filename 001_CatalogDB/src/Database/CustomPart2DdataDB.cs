@@ -158,7 +158,7 @@ namespace CatalogDB.Database
                 case Catalogs.Metric:
                     sqlstr += " and ISMETRIC=1";
                     break;
-                case Catalogs.Inch:
+                case Catalogs.Imperial:
                     sqlstr += " and ISMETRIC=0";
                     break;
             }
