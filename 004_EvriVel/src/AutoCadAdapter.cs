@@ -203,8 +203,8 @@ namespace EvriVel
     }
 
     /// <summary>
-    /// The enum names do not match the ACI colors chosen; the trailing comments name the AutoCAD
-    /// color actually used, and unknown values fall back to ACI 7.
+    /// The trailing comments name the AutoCAD color (ACI) used; Black takes ACI 7, shown black on a
+    /// light background, White takes ACI 0 (ByBlock), and unknown values fall back to ACI 7.
     /// </summary>
     private Autodesk.AutoCAD.Colors.Color GetAcadColor(Interface2D.LineColor color)
     {
@@ -212,23 +212,23 @@ namespace EvriVel
       {
         case Interface2D.LineColor.Black:
           return Autodesk.AutoCAD.Colors.Color.FromColorIndex(Autodesk.AutoCAD.Colors.ColorMethod.ByAci, 7); //White
-        case Interface2D.LineColor.LightBlue:
+        case Interface2D.LineColor.Gray:
           return Autodesk.AutoCAD.Colors.Color.FromColorIndex(Autodesk.AutoCAD.Colors.ColorMethod.ByAci, 8); //Gray
-        case Interface2D.LineColor.DarkBlue:
+        case Interface2D.LineColor.LightGray:
           return Autodesk.AutoCAD.Colors.Color.FromColorIndex(Autodesk.AutoCAD.Colors.ColorMethod.ByAci, 9); //LightGray
-        case Interface2D.LineColor.Red:
+        case Interface2D.LineColor.Yellow:
           return Autodesk.AutoCAD.Colors.Color.FromColorIndex(Autodesk.AutoCAD.Colors.ColorMethod.ByAci, 2); //Yellow
-        case Interface2D.LineColor.Orange: 
+        case Interface2D.LineColor.Red:
           return Autodesk.AutoCAD.Colors.Color.FromColorIndex(Autodesk.AutoCAD.Colors.ColorMethod.ByAci, 1); //Red
         case Interface2D.LineColor.White:
           return Autodesk.AutoCAD.Colors.Color.FromColorIndex(Autodesk.AutoCAD.Colors.ColorMethod.ByAci, 0); //ByBlock
         case Interface2D.LineColor.Green:
           return Autodesk.AutoCAD.Colors.Color.FromColorIndex(Autodesk.AutoCAD.Colors.ColorMethod.ByAci, 3); //Green
-        case Interface2D.LineColor.LightGreen:
+        case Interface2D.LineColor.Cyan:
           return Autodesk.AutoCAD.Colors.Color.FromColorIndex(Autodesk.AutoCAD.Colors.ColorMethod.ByAci, 4); //Cyan
         case Interface2D.LineColor.Blue:
           return Autodesk.AutoCAD.Colors.Color.FromColorIndex(Autodesk.AutoCAD.Colors.ColorMethod.ByAci, 5); //Blue
-        case Interface2D.LineColor.Violet:
+        case Interface2D.LineColor.Magenta:
           return Autodesk.AutoCAD.Colors.Color.FromColorIndex(Autodesk.AutoCAD.Colors.ColorMethod.ByAci, 6); //Magenta
         default:
           return Autodesk.AutoCAD.Colors.Color.FromColorIndex(Autodesk.AutoCAD.Colors.ColorMethod.ByAci, 7); //White
@@ -240,16 +240,16 @@ namespace EvriVel
       string linetype;
       switch (type)
       {
-        case Interface2D.LineType.Continuos:
+        case Interface2D.LineType.Solid:
           linetype = "CONTINUOUS";
           break;
-        case Interface2D.LineType.Dashed:
+        case Interface2D.LineType.Dash:
           linetype = "ACAD_ISO02W100";
           break;
-        case Interface2D.LineType.ManyDash:
+        case Interface2D.LineType.DashDot:
           linetype = "ACAD_ISO10W100";
           break;
-        case Interface2D.LineType.ShortDash:
+        case Interface2D.LineType.Dot:
           linetype = "ACAD_ISO07W100";
           break;
         default:

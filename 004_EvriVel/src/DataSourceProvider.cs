@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Interface2D;
-using CatalogDB;
+using Database = CatalogDB.Database;
 
 namespace EvriVel
 {

@@ -110,7 +110,7 @@ namespace EvriVel.Properties {
         /// <summary>
         ///   Looks up a localized string similar to .Net Demo Assembly {0} loaded!
         ///  
-        ///msg:mac2{1}
+        ///msg:mac2
         ///displayed in AutoCAD Command History area.
         /// </summary>
         internal static string DOTNET_assembly_XXX_loaded {
