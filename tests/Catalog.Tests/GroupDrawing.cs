@@ -1,16 +1,21 @@
-using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using Autodesk.AutoCAD.DatabaseServices;
 using CatalogDB.Database;
 using Draw2D;
+using EvriVel;
 using Interface2D;
 using Xunit;
+using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
 
 namespace Catalog.Tests
 {
     /// <summary>
-    /// Draws every part number of a product group, as the catalog lists it, front and side
-    /// through Renderer and the part factory with the catalog as data source; one test class a group.
+    /// Draws every part number of a product group, as the catalog lists it, front and side through
+    /// Renderer, the part factory (reading the catalog through DataSourceProvider, as the QUABELIA
+    /// command sets it) and AutoCadAdapter into the CAD host stand-in's model space; one test class a
+    /// group.
     /// </summary>
     public static class ProductGroup
     {
@@ -22,20 +27,22 @@ namespace Catalog.Tests
 
         public static void DrawFrontAndSide(int tag, string partNo)
         {
-            DRALAVIKPartFactory.Instance.DbDataSource = new CatalogSource();
+            DRALAVIKPartFactory.Instance.DbDataSource = new DataSourceProvider();
             foreach (Views view in new[] { Views.Front, Views.Side })
             {
                 IPartEntry entry = Command.GetProduct(tag, Catalogs.All, Nuclear.All).Single(e => e.PartNumber == partNo);
-                var cad = new RecordingCad();
-                new Renderer(cad).Draw(entry, new Config { View = view });
-                Assert.True(cad.Drawn > 0, partNo + " " + view + " drew nothing");
-            }
-        }
+                Application.DocumentManager.Add(string.Empty);
+                using (AutoCadAdapter acad = new AutoCadAdapter())
+                    new Renderer(acad).Draw(entry, new Config { View = view });
 
-        class CatalogSource : IDataSource
-        {
-            public IList<IPartEntry> GetPartEntries(int tag, Catalogs catalog, Nuclear nuclear) => Command.GetProduct(tag, catalog, nuclear);
-            public IFields GetFields(string TableName, string Filter) => Command.GetFields(TableName, Filter);
+                // The model space, written as DXF: entities drawn, and no coordinate that isn't a number.
+                string file = Path.GetTempFileName();
+                Application.DocumentManager.MdiActiveDocument.Database.SaveAs(file, DwgVersion.AC1015);
+                string[] dxf = File.ReadAllLines(file);
+                File.Delete(file);
+                Assert.True(dxf.Count(l => l == "LINE" || l == "ARC" || l == "CIRCLE" || l == "ELLIPSE") > 0, partNo + " " + view + " drew nothing");
+                Assert.DoesNotContain(dxf, l => l.Contains("NaN") || l.Contains("Infinity") || l.Contains("∞"));
+            }
         }
 
         class Config : IConfiguration
@@ -50,24 +57,6 @@ namespace Catalog.Tests
             public bool ShowPointNames => true;
             public bool ShowWindowAfterInsert => false;
             public string ExportDirectory => string.Empty;
-        }
-
-        class RecordingCad : BaseCadAdapter
-        {
-            public int Drawn;
-            void Check(params double[] values)
-            {
-                foreach (double v in values)
-                    Assert.False(double.IsNaN(v) || double.IsInfinity(v), "a coordinate is not a number");
-                Drawn++;
-            }
-            public override void Text(string text, IPoint2D Pt, int Height, TAlignment Allign) => Check(Pt.x, Pt.y);
-            public override void Line(IPoint2D startPt, IPoint2D EndPt) => Check(startPt.x, startPt.y, EndPt.x, EndPt.y);
-            public override void Circle(IPoint2D CenterPt, double radius) => Check(CenterPt.x, CenterPt.y, radius);
-            public override void Arc(IPoint2D CenterPt, double radius, double StartAngle, double EndAngle) => Check(CenterPt.x, CenterPt.y, radius, StartAngle, EndAngle);
-            public override void Lead(IPoint2D StartPoint, IPoint2D EndPoint, string LeadText) => Check(StartPoint.x, EndPoint.y);
-            public override void Ellipse(IPoint2D CenterPt, double radiusX, double radiusY) => Check(CenterPt.x, CenterPt.y, radiusX, radiusY);
-            public override void EllipseArc(IPoint2D CenterPt, double radiusX, double radiusY, double StartAngle, double EndAngle) => Check(CenterPt.x, CenterPt.y, radiusX, radiusY);
         }
     }
 }

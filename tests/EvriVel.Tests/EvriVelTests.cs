@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using Autodesk.AutoCAD.DatabaseServices;
+using Draw2D;
+using EvriVel;
+using Interface2D;
+using Xunit;
+using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
+
+namespace EvriVel.Tests
+{
+  /// <summary>
+  /// EvriVel's drawing and export through Draw2D's Renderer and AutoCadAdapter into the CAD host
+  /// stand-in, with parts read from the catalogue through DataSourceProvider. The stand-in's
+  /// drawings and standard input are shared, so the tests stay in one class and run one by one.
+  /// </summary>
+  public class EvriVelTests
+  {
+    // The M20 hexagon nut of product 63.
+    const int ProductTag = 63;
+    const string PartNumber = "630020";
+
+    // As the QUABELIA command does, the part factory reads the catalogue through DataSourceProvider.
+    static EvriVelTests()
+    {
+      DRALAVIKPartFactory.Instance.DbDataSource = new DataSourceProvider();
+    }
+
+    class Configuration : IConfiguration
+    {
+      public Views View { get; set; }
+      public bool MakeBlock { get; set; }
+      public bool UseLayer { get; set; }
+      public ILineStyle Partline { get; set; } = new LineStyle { Color = LineColor.Red, LineType = LineType.Dash };
+      public ILineStyle Centerline { get; set; } = new LineStyle { Color = LineColor.Blue, LineType = LineType.DashDot };
+      public ILineStyle Helpline { get; set; } = new LineStyle { Color = LineColor.Cyan, LineType = LineType.Dot };
+      public IAngle Angle { get; set; } = new Degree(0);
+      public bool ShowPointNames { get; set; }
+      public bool ShowWindowAfterInsert { get; set; }
+      public string ExportDirectory { get; set; }
+    }
+
+    /// <summary>
+    /// An entity read back from a DXF file: its type and its group codes with their values.
+    /// </summary>
+    class DxfEntity
+    {
+      public string Type;
+      public List<KeyValuePair<int, string>> Codes = new List<KeyValuePair<int, string>>();
+      public string this[int code] { get { return Codes.FirstOrDefault(c => c.Key == code).Value; } }
+      public IEnumerable<double> All(int code) { return Codes.Where(c => c.Key == code).Select(c => double.Parse(c.Value, CultureInfo.InvariantCulture)); }
+    }
+
+    static List<DxfEntity> ReadDxf(string file)
+    {
+      string[] lines = File.ReadAllLines(file);
+      List<DxfEntity> entities = new List<DxfEntity>();
+      for (int i = 0; i + 1 < lines.Length; i += 2)
+      {
+        int code = int.Parse(lines[i].Trim());
+        if (code == 0)
+        {
+          if (lines[i + 1] == "ENDSEC") break;
+          if (lines[i + 1] != "SECTION") entities.Add(new DxfEntity { Type = lines[i + 1] });
+        }
+        else if (entities.Count > 0)
+          entities[entities.Count - 1].Codes.Add(new KeyValuePair<int, string>(code, lines[i + 1]));
+      }
+      return entities;
+    }
+
+    static IPartEntry CatalogPart()
+    {
+      return new DataSourceProvider().GetPartEntries(ProductTag, Catalogs.All, Nuclear.All).Single(p => p.PartNumber == PartNumber);
+    }
+
+    /// <summary>
+    /// Draws the part in a new drawing at the point typed for the pick, and reads the drawing back.
+    /// </summary>
+    static List<DxfEntity> DrawAt(IPartEntry part, string pickedPoint)
+    {
+      Application.DocumentManager.Add(string.Empty);
+      Console.SetIn(new StringReader(pickedPoint + Environment.NewLine));
+      using (AutoCadAdapter acad = new AutoCadAdapter())
+      {
+        acad.PickInsertionPoint(part.PartNumber);
+        new Renderer(acad).Draw(part, new Configuration());
+      }
+      string file = Path.GetTempFileName();
+      Application.DocumentManager.MdiActiveDocument.Database.SaveAs(file, DwgVersion.AC1015);
+      return ReadDxf(file);
+    }
+
+    [Fact]
+    public void DataSourceProviderListsTheProductsPartsFromTheCatalogue()
+    {
+      IList<IPartEntry> parts = new DataSourceProvider().GetPartEntries(ProductTag, Catalogs.All, Nuclear.All);
+
+      Assert.Contains(parts, p => p.PartNumber == PartNumber);
+      Assert.All(parts, p => Assert.Equal(ProductTag, p.ProductTag));
+    }
+
+    [Fact]
+    public void DrawPutsTheCatalogPartAtThePickedPointWithTheConfiguredLineStyles()
+    {
+      IPartEntry part = CatalogPart();
+
+      List<DxfEntity> atOrigin = DrawAt(part, "0,0");
+      List<DxfEntity> atPick = DrawAt(part, "100,50");
+
+      Assert.NotEmpty(atOrigin);
+      Assert.Equal(atOrigin.Select(e => e.Type), atPick.Select(e => e.Type));
+      for (int i = 0; i < atOrigin.Count; i++)
+      {
+        Assert.Equal(atOrigin[i].All(10).Select(x => x + 100), atPick[i].All(10), new Close());
+        Assert.Equal(atOrigin[i].All(20).Select(y => y + 50), atPick[i].All(20), new Close());
+      }
+      // The nut has part lines only: red and dashed (ACI 1) as configured.
+      Assert.All(atPick, e => Assert.Equal(new[] { "1", "ACAD_ISO02W100" }, new[] { e[62], e[6] }));
+    }
+
+    static ExportProductGroups Exports(IPartEntry part)
+    {
+      ExportProducts products = new ExportProducts();
+      products.Add("Type_63", new List<IPartEntry> { part });
+      ExportProductGroups groups = new ExportProductGroups();
+      groups.Add(6, products);
+      return groups;
+    }
+
+    [Fact]
+    public void ExportWritesFrontAndSideAtTheFirstFeaturesMinMidAndMaxIntoTheTypFolder()
+    {
+      PartEntry part = (PartEntry)CatalogPart();
+      part.Add(new Feature("LG", 100, 300));
+      string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+      Directory.CreateDirectory(Path.Combine(dir, "Typ63"));
+      Application.DocumentManager.Add(string.Empty);
+
+      using (AutoCadAdapter acad = new AutoCadAdapter())
+        new Renderer(acad).Export(Exports(part), new Configuration { ExportDirectory = dir });
+
+      string[] expected = { "Front-LG100", "Side-LG100", "Front-LG200", "Side-LG200", "Front-LG300", "Side-LG300" };
+      Assert.Equal(expected.Select(e => PartNumber + "-" + e + ".dxf").OrderBy(n => n),
+                   Directory.GetFiles(Path.Combine(dir, "Typ63")).Select(Path.GetFileName).OrderBy(n => n));
+      Assert.All(Directory.GetFiles(Path.Combine(dir, "Typ63")), f => Assert.NotEmpty(ReadDxf(f)));
+    }
+
+    [Fact]
+    public void ExportRefusesAnEmptyExportDirectory()
+    {
+      Application.DocumentManager.Add(string.Empty);
+      using (AutoCadAdapter acad = new AutoCadAdapter())
+      {
+        Exception e = Assert.Throws<Exception>(() => new Renderer(acad).Export(Exports(CatalogPart()), new Configuration { ExportDirectory = "" }));
+        Assert.Equal("Export directory not specified!", e.Message);
+      }
+    }
+
+    class Close : IEqualityComparer<double>
+    {
+      public bool Equals(double a, double b) { return Math.Abs(a - b) < 1e-6; }
+      public int GetHashCode(double d) { return 0; }
+    }
+  }
+}
