@@ -314,7 +314,7 @@ public class TTyp22: TPart, ITyp22, IPart_Dyn_E_Dim_BlockPos, IPart_Dyn_E_Dim
 				else
 				{
 	//case chamber not visible (not needed at the moment)
-					p14.x = p14.x + (p9.x - p14.x)/(p9.y - p14.y);
+					p14.x = p14.x + (p7.x - p14.x)/(p7.y - p14.y);
 					p14.y = p8.y;	
 				}
 				
@@ -323,7 +323,7 @@ public class TTyp22: TPart, ITyp22, IPart_Dyn_E_Dim_BlockPos, IPart_Dyn_E_Dim
 			}
 			else
 			{
-				p51.y = p9.y - 20;
+				p51.y = p7.y - 20;
 			}
 						
 			SetLayerColorLineTyp(LineTypes.FOR_CENTERLINES);

@@ -13,7 +13,7 @@ namespace uTyp299
     public class TTyp299 : TPart, uIntTyp299.ITyp299, uPartInterfaces.IPart_Dyn_E_Dim
     {
         /// <summary>
-        /// Only the nested Creator builds this, for "29" numbers whose fourth character is '9'.
+        /// Only the nested Creator builds this, for "29" numbers whose fifth character is '9'.
         /// </summary>
         private TTyp299(Draw2D.IPartFactory PartFactory, Draw2D.ICreateParameter Parameter)
             : base(PartFactory, Parameter)
@@ -165,7 +165,7 @@ namespace uTyp299
             }
         }
 
-        public class Creator : Draw2D.PartCreatorBase
+        public class Creator : Draw2D.PartCreatorBase, Draw2D.IPartCreatorFromType
         {
             public override bool IsResponsibleFor(string PartNo)
             {
@@ -173,7 +173,7 @@ namespace uTyp299
                 {
                     return false;
                 }
-                return (PartNo.StartsWith("29") && PartNo[3] == '9');
+                return (PartNo.StartsWith("29") && PartNo[4] == '9');
             }
             public uPartInterfaces.IPart Create(Draw2D.IPartFactory PartFactory, Draw2D.ICreateParameter Parameter)
             {

@@ -12,7 +12,7 @@ namespace uTyp29fs
     public class TTyp29fs : TPart, uIntTyp29fs.ITyp29fs
     {
         /// <summary>
-        /// Only the nested Creator builds this part, for "29" numbers whose fourth character is not
+        /// Only the nested Creator builds this part, for "29" numbers whose fifth character is not
         /// '9'.
         /// </summary>
         private TTyp29fs(Draw2D.IPartFactory PartFactory, Draw2D.ICreateParameter Parameter)
@@ -185,10 +185,10 @@ namespace uTyp29fs
                     }
                     else
                     {
-                        pEnde1.y = pEnde3.y;
+                        pEnde1.y = zpt1.y;
                         pEnde1.x = pM1.x + Math.Sqrt(Math.Pow(fD / 2, 2) - Math.Pow(pM1.y - pEnde1.y, 2));
 
-                        pEnde2.y = pEnde3.y;
+                        pEnde2.y = zpt1.y;
                         pEnde2.x = pM1.x - Math.Sqrt(Math.Pow(fD / 2, 2) - Math.Pow(pM1.y - pEnde2.y, 2));
 
                         AddArcCenter2Points(pM1, pEnde1, pEnde2);
@@ -377,7 +377,7 @@ namespace uTyp29fs
 
         #endregion
 
-        public class Creator : Draw2D.PartCreatorBase
+        public class Creator : Draw2D.PartCreatorBase, Draw2D.IPartCreatorFromType
         {
             public override bool IsResponsibleFor(string PartNo)
             {
@@ -385,9 +385,9 @@ namespace uTyp29fs
                 {
                     return false;
                 }
-                // A length of at least six keeps PartNo[3] in range. TTyp299 takes exactly the '9'
+                // A length of at least six keeps PartNo[4] in range. TTyp299 takes exactly the '9'
                 // case, so each qualifying "29" number goes to one of the two.
-                return (PartNo.StartsWith("29") && PartNo[3] != '9');
+                return (PartNo.StartsWith("29") && PartNo[4] != '9');
             }
             public uPartInterfaces.IPart Create(Draw2D.IPartFactory PartFactory, Draw2D.ICreateParameter Parameter)
             {
