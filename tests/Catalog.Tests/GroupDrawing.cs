@@ -9,6 +9,9 @@ using Interface2D;
 using Xunit;
 using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
 
+// The stand-in's active drawing and the part factory's data source are shared by all groups.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Catalog.Tests
 {
     /// <summary>
