@@ -90,9 +90,10 @@ namespace uLasche4Type30 {
             points[12].x = 0;
             points[12].y = -d3;
 
-            // centerPoint is points[12] itself, so the computed centre updates the list entry.
+            // GetKreisMittelpunkt hands back a new point, so the computed centre is put into the list.
             Point2D centerPoint = points[12];
             calcUnit.calcUnit.GetKreisMittelpunkt(d3, points[6], points[7], points[12], ref centerPoint);
+            points[12] = centerPoint;
 
             // Offset length is 10% of the diameter 2R, taken along 135 degrees; e.g. R=20 gives
             // n=4, xx about -2.83, yy about 2.83.
@@ -182,6 +183,7 @@ namespace uLasche4Type30 {
 
             Point2D CenterPoint = points[13];
             calcUnit.calcUnit.GetKreisMittelpunkt(d3, points[6], points[7], points[13], ref CenterPoint);
+            points[13] = CenterPoint;
             points[8].x = points[1].x;
             points[8].y = points[13].y + d3;
             points[10].x = SG / 2;

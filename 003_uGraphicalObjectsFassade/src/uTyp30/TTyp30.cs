@@ -462,7 +462,7 @@ namespace uTyp30
 
         #endregion
 
-        public class Creator : Draw2D.PartCreatorBase
+        public class Creator : Draw2D.PartCreatorBase, Draw2D.IPartCreatorFromType
         {
             public override bool IsResponsibleFor(string PartNo)
             {

@@ -113,7 +113,7 @@ namespace uTyp39
             Point2D pSpiegel2 = new Point2D();
 
 
-            if (viewMode == Views.Side)
+            if (viewMode == Views.Front)
             {
                 p1.x = 0;
                 // p1 sits at (0, A/2), which puts pM1, the centre of the upper end, at the origin.
