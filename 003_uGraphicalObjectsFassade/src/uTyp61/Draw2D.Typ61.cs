@@ -36,8 +36,6 @@ namespace uTyp61
 		TTyp61(IPartFactory PartFactory, ICreateParameter Parameter)
 			: base(PartFactory, Parameter)
 		{
-			// Parameter1 is the cut height. Zero selects the full half-section view.
-			fCutHeight = Parameter.Parameter1;
 		}
 		public double D2 {get{return fD2;}}
 		public double D3 {get{return fD3;}}
@@ -85,6 +83,9 @@ namespace uTyp61
 			fDsch = Dims["Dsch"].AsFloat;
 			fSsch = Dims["Ssch"].AsFloat;
 			fX = Dims['X'].AsFloat;
+			// Parameter1 is the cut height. Zero selects the full half-section view. Read here, as
+			// the base constructor generates the elements before this class's constructor body runs.
+			fCutHeight = Parameter1;
 		}
 		//	Erzeugt die einzelnen Elemente (Strecken, Kreisbögen) der Zeichnung
 		protected override void GenerateElements()

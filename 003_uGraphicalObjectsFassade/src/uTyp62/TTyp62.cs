@@ -588,7 +588,7 @@ namespace uTyp62
 
     //a creator is used to create detail objects that expose IPart 
     //the creator is used and registered at runtime to generate the details
-    public class Creator : PartCreatorBase
+    public class Creator : PartCreatorBase, IPartCreatorFromType
     {
       public override bool IsResponsibleFor(string PartNo)
       {

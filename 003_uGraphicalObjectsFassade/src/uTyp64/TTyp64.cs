@@ -87,7 +87,7 @@ namespace uTyp64
       pP62.y = 0;
       AddMarkPoint(pP62, pP0, "pBasis");
 
-      if (viewMode == Interface2D.Views.Side)
+      if (viewMode == Interface2D.Views.Front)
       {
         pP1.x = pP0.x + (fA / 2);
         pP1.y = pP0.y;
@@ -248,7 +248,7 @@ namespace uTyp64
       AddMarkPoint(pP62, pP5, "p5");
       AddMarkPoint(pP62, pP10, "p6");
 
-      if (viewMode == Interface2D.Views.Side)
+      if (viewMode == Interface2D.Views.Front)
       {
         AddMarkPoint(pP62, pP11, "p7");
         AddMarkPoint(pP62, pP12, "p8");
