@@ -102,6 +102,375 @@ INSERT INTO Typ99 (TYP, DA, L) VALUES ('9902', 76.1, 180);
 
 /* ==== Product group PG1 ==== */
 
+/* Product group PG1: 11, 12, 16..15, 16..25, 16..9, 71, 18, 19, 19G (tags 11, 12, 1615, 1625,
+   169, 71, 18, 191, 193). TYPE equals GEO_TYPE throughout, since these parts take digits of
+   their TYP (variant, count of sub-parts, numbers of the sub-parts they draw). The feature 'mm'
+   is the block position (Parameter1): it moves the load pin in its slot, so its range stays
+   within the slot travel. */
+
+/* Typ11 (tag 11): lug with slot and pin, threaded stud, plate and rod. Number "11" + size +
+   "1" + variant, as Typ12, Typ16..15 and Typ16..25 build it; "11D219" is the shaft of "16D229".
+   D2 thread of the rod nut, M thread of the two bolts, W - W1 slot travel. */
+CREATE TABLE Typ11 (
+    TYP  VARCHAR(30) NOT NULL,
+    A    DOUBLE PRECISION,
+    B    DOUBLE PRECISION,
+    C    DOUBLE PRECISION,
+    D    DOUBLE PRECISION,
+    D2   DOUBLE PRECISION,
+    E    DOUBLE PRECISION,
+    F    DOUBLE PRECISION,
+    G    DOUBLE PRECISION,
+    H    DOUBLE PRECISION,
+    H1   DOUBLE PRECISION,
+    H2   DOUBLE PRECISION,
+    L    DOUBLE PRECISION,
+    L1   DOUBLE PRECISION,
+    M    DOUBLE PRECISION,
+    M1   DOUBLE PRECISION,
+    N    DOUBLE PRECISION,
+    O    DOUBLE PRECISION,
+    P    DOUBLE PRECISION,
+    R1   DOUBLE PRECISION,
+    T    DOUBLE PRECISION,
+    T1   DOUBLE PRECISION,
+    U    DOUBLE PRECISION,
+    U1   DOUBLE PRECISION,
+    V    DOUBLE PRECISION,
+    W    DOUBLE PRECISION,
+    W1   DOUBLE PRECISION,
+    X    DOUBLE PRECISION,
+    Y    DOUBLE PRECISION,
+    Z    DOUBLE PRECISION,
+    Z2   DOUBLE PRECISION,
+    DL   DOUBLE PRECISION,
+    DL1  DOUBLE PRECISION
+);
+
+INSERT INTO PRODUCTS (TYPE, GEO_TYPE, PRG_SEL_TAG_NO, ISMETRIC, ISNUCLEAR, DIM1_NAME, DIM1_MIN, DIM1_MAX) VALUES ('112015', '112015', 11, 1, 0, 'mm', 0, 30);
+INSERT INTO PRODUCTS (TYPE, GEO_TYPE, PRG_SEL_TAG_NO, ISMETRIC, ISNUCLEAR, DIM1_NAME, DIM1_MIN, DIM1_MAX) VALUES ('113015', '113015', 11, 1, 0, 'mm', 0, 30);
+INSERT INTO PRODUCTS (TYPE, GEO_TYPE, PRG_SEL_TAG_NO, ISMETRIC, ISNUCLEAR, DIM1_NAME, DIM1_MIN, DIM1_MAX) VALUES ('11D219', '11D219', 11, 1, 0, 'mm', 0, 30);
+INSERT INTO Typ11 (TYP, A, B, C, D, D2, E, F, G, H, H1, H2, L, L1, M, M1, N, O, P, R1, T, T1, U, U1, V, W, W1, X, Y, Z, Z2, DL, DL1) VALUES ('112015', 300, 180, 200, 120, 20, 350, 50, 150, 260, 40, 40, 200, 100, 16, 30, 30, 40, 160, 3, 15, 20, 120, 20, 60, 84, 24, 40, 15, 140, 40, 40, 20);
+INSERT INTO Typ11 (TYP, A, B, C, D, D2, E, F, G, H, H1, H2, L, L1, M, M1, N, O, P, R1, T, T1, U, U1, V, W, W1, X, Y, Z, Z2, DL, DL1) VALUES ('113015', 360, 220, 240, 150, 30, 430, 60, 180, 320, 50, 50, 240, 120, 20, 36, 36, 50, 200, 4, 18, 25, 150, 25, 75, 105, 30, 50, 18, 170, 50, 50, 30);
+INSERT INTO Typ11 (TYP, A, B, C, D, D2, E, F, G, H, H1, H2, L, L1, M, M1, N, O, P, R1, T, T1, U, U1, V, W, W1, X, Y, Z, Z2, DL, DL1) VALUES ('11D219', 300, 180, 200, 120, 20, 350, 50, 150, 260, 40, 40, 200, 100, 16, 30, 30, 40, 160, 3, 15, 20, 120, 20, 60, 84, 24, 40, 15, 140, 40, 40, 20);
+
+/* Typ12 (tag 12, table Typ12 for 12, 13 and 14): frame with two, three or four Typ11 (the
+   second digit), Typ11 number "11" + digits 3-4 + "1" + digit 6. N pitch of the Typ11. */
+CREATE TABLE Typ12 (
+    TYP    VARCHAR(30) NOT NULL,
+    ALPHA  DOUBLE PRECISION,
+    B      DOUBLE PRECISION,
+    D      DOUBLE PRECISION,
+    DX     DOUBLE PRECISION,
+    E      DOUBLE PRECISION,
+    GEWM   DOUBLE PRECISION,
+    H      DOUBLE PRECISION,
+    L      DOUBLE PRECISION,
+    N      DOUBLE PRECISION,
+    P      DOUBLE PRECISION,
+    Q      DOUBLE PRECISION,
+    R1     DOUBLE PRECISION,
+    R2     DOUBLE PRECISION,
+    R3     DOUBLE PRECISION,
+    S1     DOUBLE PRECISION,
+    S2     DOUBLE PRECISION,
+    W1     DOUBLE PRECISION,
+    W2     DOUBLE PRECISION
+);
+
+INSERT INTO PRODUCTS (TYPE, GEO_TYPE, PRG_SEL_TAG_NO, ISMETRIC, ISNUCLEAR, DIM1_NAME, DIM1_MIN, DIM1_MAX) VALUES ('122015', '122015', 12, 1, 0, 'mm', 0, 30);
+INSERT INTO PRODUCTS (TYPE, GEO_TYPE, PRG_SEL_TAG_NO, ISMETRIC, ISNUCLEAR, DIM1_NAME, DIM1_MIN, DIM1_MAX) VALUES ('133015', '133015', 12, 1, 0, 'mm', 0, 30);
+INSERT INTO PRODUCTS (TYPE, GEO_TYPE, PRG_SEL_TAG_NO, ISMETRIC, ISNUCLEAR, DIM1_NAME, DIM1_MIN, DIM1_MAX) VALUES ('142015', '142015', 12, 1, 0, 'mm', 0, 30);
+INSERT INTO Typ12 (TYP, ALPHA, B, D, DX, E, GEWM, H, L, N, P, Q, R1, R2, R3, S1, S2, W1, W2) VALUES ('122015', 30, 360, 100, 440, 560, 20, 620, 60, 220, 10, 50, 30, 20, 10, 12, 15, 10, 80);
+INSERT INTO Typ12 (TYP, ALPHA, B, D, DX, E, GEWM, H, L, N, P, Q, R1, R2, R3, S1, S2, W1, W2) VALUES ('133015', 30, 420, 140, 780, 680, 30, 760, 80, 260, 15, 75, 40, 30, 15, 16, 20, 15, 110);
+INSERT INTO Typ12 (TYP, ALPHA, B, D, DX, E, GEWM, H, L, N, P, Q, R1, R2, R3, S1, S2, W1, W2) VALUES ('142015', 30, 360, 100, 880, 560, 20, 620, 60, 220, 10, 50, 30, 20, 10, 12, 15, 10, 80);
+
+/* Typ1615 (tag 1615): guide "16" + size + "1" or "5" + "5" with its Typ11 ("11" + size + "15")
+   and Typ1625 ("16" + size + "25"). */
+CREATE TABLE Typ1615 (
+    TYP      VARCHAR(30) NOT NULL,
+    A1       DOUBLE PRECISION,
+    B1       DOUBLE PRECISION,
+    C        DOUBLE PRECISION,
+    D        DOUBLE PRECISION,
+    E        DOUBLE PRECISION,
+    F        DOUBLE PRECISION,
+    GEWICHT  DOUBLE PRECISION,
+    K        DOUBLE PRECISION,
+    T        DOUBLE PRECISION,
+    U_S      DOUBLE PRECISION,
+    U_T      DOUBLE PRECISION
+);
+
+INSERT INTO PRODUCTS (TYPE, GEO_TYPE, PRG_SEL_TAG_NO, ISMETRIC, ISNUCLEAR, DIM1_NAME, DIM1_MIN, DIM1_MAX) VALUES ('162015', '162015', 1615, 1, 0, 'mm', 0, 30);
+INSERT INTO PRODUCTS (TYPE, GEO_TYPE, PRG_SEL_TAG_NO, ISMETRIC, ISNUCLEAR, DIM1_NAME, DIM1_MIN, DIM1_MAX) VALUES ('162055', '162055', 1615, 1, 0, 'mm', 0, 30);
+INSERT INTO Typ1615 (TYP, A1, B1, C, D, E, F, GEWICHT, K, T, U_S, U_T) VALUES ('162015', 360, 280, 20, 240, 800, 40, 90, 300, 20, 10, 10);
+INSERT INTO Typ1615 (TYP, A1, B1, C, D, E, F, GEWICHT, K, T, U_S, U_T) VALUES ('162055', 360, 280, 20, 240, 800, 40, 90, 300, 20, 10, 10);
+
+/* Typ1625 (tag 1625): transmitter "16" + size + "2" or "6" + "5", or "16D" + digit + "29" or
+   "69", with its Typ11 ("11" + digits 3-4 + "1" + digit 6). The lower pin lies E below the upper
+   one, below the housing (J + G + the Typ11's H + K); the block position takes G and Y down, so
+   it stays below Y. */
+CREATE TABLE Typ1625 (
+    TYP      VARCHAR(30) NOT NULL,
+    A        DOUBLE PRECISION,
+    B        DOUBLE PRECISION,
+    B1       DOUBLE PRECISION,
+    C        DOUBLE PRECISION,
+    D        DOUBLE PRECISION,
+    D1       DOUBLE PRECISION,
+    D2       DOUBLE PRECISION,
+    D3       DOUBLE PRECISION,
+    D4       DOUBLE PRECISION,
+    E        DOUBLE PRECISION,
+    F        DOUBLE PRECISION,
+    G        DOUBLE PRECISION,
+    GEWICHT  DOUBLE PRECISION,
+    H        DOUBLE PRECISION,
+    I        DOUBLE PRECISION,
+    J        DOUBLE PRECISION,
+    K        DOUBLE PRECISION,
+    K1       DOUBLE PRECISION,
+    L        DOUBLE PRECISION,
+    L3       DOUBLE PRECISION,
+    M        DOUBLE PRECISION,
+    N        DOUBLE PRECISION,
+    O        DOUBLE PRECISION,
+    P        DOUBLE PRECISION,
+    P1       DOUBLE PRECISION,
+    Q        DOUBLE PRECISION,
+    R        DOUBLE PRECISION,
+    R1       DOUBLE PRECISION,
+    R2       DOUBLE PRECISION,
+    R3       DOUBLE PRECISION,
+    R4       DOUBLE PRECISION,
+    RD       DOUBLE PRECISION,
+    S        DOUBLE PRECISION,
+    SG       DOUBLE PRECISION,
+    T        DOUBLE PRECISION,
+    U        DOUBLE PRECISION,
+    V        DOUBLE PRECISION,
+    W        DOUBLE PRECISION,
+    X        DOUBLE PRECISION,
+    X1       DOUBLE PRECISION,
+    Y        DOUBLE PRECISION,
+    Z        DOUBLE PRECISION
+);
+
+INSERT INTO PRODUCTS (TYPE, GEO_TYPE, PRG_SEL_TAG_NO, ISMETRIC, ISNUCLEAR, DIM1_NAME, DIM1_MIN, DIM1_MAX) VALUES ('162025', '162025', 1625, 1, 0, 'mm', 0, 30);
+INSERT INTO PRODUCTS (TYPE, GEO_TYPE, PRG_SEL_TAG_NO, ISMETRIC, ISNUCLEAR, DIM1_NAME, DIM1_MIN, DIM1_MAX) VALUES ('162065', '162065', 1625, 1, 0, 'mm', 0, 30);
+INSERT INTO PRODUCTS (TYPE, GEO_TYPE, PRG_SEL_TAG_NO, ISMETRIC, ISNUCLEAR, DIM1_NAME, DIM1_MIN, DIM1_MAX) VALUES ('16D229', '16D229', 1625, 1, 0, 'mm', 0, 30);
+INSERT INTO Typ1625 (TYP, A, B, B1, C, D, D1, D2, D3, D4, E, F, G, GEWICHT, H, I, J, K, K1, L, L3, M, N, O, P, P1, Q, R, R1, R2, R3, R4, RD, S, SG, T, U, V, W, X, X1, Y, Z) VALUES ('162025', 25, 25, 60, 240, 280, 40, 50, 32, 100, 800, 20, 100, 60, 240, 15, 60, 300, 200, 300, 160, 20, 220, 20, 20, 80, 25, 40, 120, 10, 10, 10, 120, 10, 60, 10, 10, 20, 200, 80, 50, 50, 15);
+INSERT INTO Typ1625 (TYP, A, B, B1, C, D, D1, D2, D3, D4, E, F, G, GEWICHT, H, I, J, K, K1, L, L3, M, N, O, P, P1, Q, R, R1, R2, R3, R4, RD, S, SG, T, U, V, W, X, X1, Y, Z) VALUES ('162065', 25, 25, 60, 240, 280, 40, 50, 32, 100, 800, 20, 100, 60, 240, 15, 60, 300, 200, 300, 160, 20, 220, 20, 20, 80, 25, 40, 120, 10, 10, 10, 120, 10, 60, 10, 10, 20, 200, 80, 50, 50, 15);
+INSERT INTO Typ1625 (TYP, A, B, B1, C, D, D1, D2, D3, D4, E, F, G, GEWICHT, H, I, J, K, K1, L, L3, M, N, O, P, P1, Q, R, R1, R2, R3, R4, RD, S, SG, T, U, V, W, X, X1, Y, Z) VALUES ('16D229', 25, 25, 60, 240, 280, 40, 50, 32, 100, 800, 20, 100, 60, 240, 15, 60, 300, 200, 300, 160, 20, 220, 20, 20, 80, 25, 40, 120, 10, 10, 10, 120, 10, 60, 10, 10, 20, 200, 80, 50, 50, 15);
+
+/* Typ169 (tag 169): two, three or four guides "16" + size + "15" (the fifth digit) in a row,
+   N apart, on a plate; ends in "9". */
+CREATE TABLE Typ169 (
+    TYP  VARCHAR(30) NOT NULL,
+    A    DOUBLE PRECISION,
+    A1   DOUBLE PRECISION,
+    AA1  DOUBLE PRECISION,
+    B    DOUBLE PRECISION,
+    B1   DOUBLE PRECISION,
+    BB1  DOUBLE PRECISION,
+    C    DOUBLE PRECISION,
+    D    DOUBLE PRECISION,
+    E    DOUBLE PRECISION,
+    E2   DOUBLE PRECISION,
+    F    DOUBLE PRECISION,
+    H    DOUBLE PRECISION,
+    K    DOUBLE PRECISION,
+    KG   DOUBLE PRECISION,
+    L    DOUBLE PRECISION,
+    M    DOUBLE PRECISION,
+    N    DOUBLE PRECISION,
+    O    DOUBLE PRECISION,
+    P    DOUBLE PRECISION,
+    S    DOUBLE PRECISION,
+    T    DOUBLE PRECISION,
+    T1   DOUBLE PRECISION,
+    Z    DOUBLE PRECISION
+);
+
+INSERT INTO PRODUCTS (TYPE, GEO_TYPE, PRG_SEL_TAG_NO, ISMETRIC, ISNUCLEAR, DIM1_NAME, DIM1_MIN, DIM1_MAX) VALUES ('162029', '162029', 169, 1, 0, 'mm', 0, 30);
+INSERT INTO PRODUCTS (TYPE, GEO_TYPE, PRG_SEL_TAG_NO, ISMETRIC, ISNUCLEAR, DIM1_NAME, DIM1_MIN, DIM1_MAX) VALUES ('162039', '162039', 169, 1, 0, 'mm', 0, 30);
+INSERT INTO PRODUCTS (TYPE, GEO_TYPE, PRG_SEL_TAG_NO, ISMETRIC, ISNUCLEAR, DIM1_NAME, DIM1_MIN, DIM1_MAX) VALUES ('162049', '162049', 169, 1, 0, 'mm', 0, 30);
+INSERT INTO Typ169 (TYP, A, A1, AA1, B, B1, BB1, C, D, E, E2, F, H, K, KG, L, M, N, O, P, S, T, T1, Z) VALUES ('162029', 380, 360, 300, 280, 320, 80, 20, 240, 660, 400, 40, 260, 300, 220, 400, 20, 420, 540, 30, 30, 20, 15, 140);
+INSERT INTO Typ169 (TYP, A, A1, AA1, B, B1, BB1, C, D, E, E2, F, H, K, KG, L, M, N, O, P, S, T, T1, Z) VALUES ('162039', 380, 360, 300, 280, 320, 80, 20, 240, 660, 400, 40, 260, 300, 320, 400, 20, 420, 540, 30, 30, 20, 15, 140);
+INSERT INTO Typ169 (TYP, A, A1, AA1, B, B1, BB1, C, D, E, E2, F, H, K, KG, L, M, N, O, P, S, T, T1, Z) VALUES ('162049', 380, 360, 300, 280, 320, 80, 20, 240, 660, 400, 40, 260, 300, 420, 400, 20, 420, 540, 30, 30, 20, 15, 140);
+
+/* Typ71 (tag 71): base with U sections; the second character of KH_TYP is their count. */
+CREATE TABLE Typ71 (
+    TYP      VARCHAR(30) NOT NULL,
+    KH_TYP   VARCHAR(30),
+    A1       DOUBLE PRECISION,
+    A_KH     DOUBLE PRECISION,
+    B1       DOUBLE PRECISION,
+    C        DOUBLE PRECISION,
+    D4       DOUBLE PRECISION,
+    E        DOUBLE PRECISION,
+    F        DOUBLE PRECISION,
+    G1       DOUBLE PRECISION,
+    G2       DOUBLE PRECISION,
+    GEWICHT  DOUBLE PRECISION,
+    H_U      DOUBLE PRECISION,
+    K1       DOUBLE PRECISION,
+    L        DOUBLE PRECISION,
+    L_U      DOUBLE PRECISION,
+    M        DOUBLE PRECISION,
+    N        DOUBLE PRECISION,
+    T        DOUBLE PRECISION,
+    U        DOUBLE PRECISION,
+    Y        DOUBLE PRECISION,
+    Z        DOUBLE PRECISION
+);
+
+INSERT INTO PRODUCTS (TYPE, GEO_TYPE, PRG_SEL_TAG_NO, ISMETRIC, ISNUCLEAR) VALUES ('711001', '711001', 71, 1, 0);
+INSERT INTO PRODUCTS (TYPE, GEO_TYPE, PRG_SEL_TAG_NO, ISMETRIC, ISNUCLEAR) VALUES ('712001', '712001', 71, 1, 0);
+INSERT INTO Typ71 (TYP, KH_TYP, A1, A_KH, B1, C, D4, E, F, G1, G2, GEWICHT, H_U, K1, L, L_U, M, N, T, U, Y, Z) VALUES ('711001', 'K1', 300, 120, 250, 100, 18, 150, 40, 16, 16, 12, 50, 60, 300, 100, 16, 120, 15, 50, 40, 200);
+INSERT INTO Typ71 (TYP, KH_TYP, A1, A_KH, B1, C, D4, E, F, G1, G2, GEWICHT, H_U, K1, L, L_U, M, N, T, U, Y, Z) VALUES ('712001', 'K2', 300, 120, 250, 100, 18, 150, 40, 16, 16, 18, 50, 60, 300, 100, 16, 120, 15, 50, 40, 200);
+
+/* Typ18 (tag 18): pipe clamp on a constant hanger. One row holds both the clamp (E, D2, D3, R,
+   S, W1, LA_B) and its hanger ("ConstantHanger" + number, same table); the load block travels
+   SL_L - BB_DA in the slot. SONDERFORM_GRADE 0 draws the frame without the chamfer. */
+CREATE TABLE Typ18 (
+    TYP               VARCHAR(30) NOT NULL,
+    E                 DOUBLE PRECISION,
+    D2                DOUBLE PRECISION,
+    D3                DOUBLE PRECISION,
+    R                 DOUBLE PRECISION,
+    S                 DOUBLE PRECISION,
+    W1                DOUBLE PRECISION,
+    LA_B              DOUBLE PRECISION,
+    A                 DOUBLE PRECISION,
+    C                 DOUBLE PRECISION,
+    D15               DOUBLE PRECISION,
+    SONDERFORM_GRADE  DOUBLE PRECISION,
+    H                 DOUBLE PRECISION,
+    L                 DOUBLE PRECISION,
+    K1                DOUBLE PRECISION,
+    K2                DOUBLE PRECISION,
+    N                 DOUBLE PRECISION,
+    T1                DOUBLE PRECISION,
+    T2                DOUBLE PRECISION,
+    W                 DOUBLE PRECISION,
+    X                 DOUBLE PRECISION,
+    BB_L              DOUBLE PRECISION,
+    BB_DA             DOUBLE PRECISION,
+    BL_L              DOUBLE PRECISION,
+    BB_OKSMP          DOUBLE PRECISION,
+    BL_T              DOUBLE PRECISION,
+    SMP_B2            DOUBLE PRECISION,
+    B_G               DOUBLE PRECISION,
+    BL_AA_V           DOUBLE PRECISION,
+    SMP_T             DOUBLE PRECISION,
+    SM_SW             DOUBLE PRECISION,
+    BL_OK             DOUBLE PRECISION,
+    SL_L              DOUBLE PRECISION,
+    SL_B              DOUBLE PRECISION,
+    F_H               DOUBLE PRECISION,
+    F_B               DOUBLE PRECISION,
+    F_ZM              DOUBLE PRECISION
+);
+
+INSERT INTO PRODUCTS (TYPE, GEO_TYPE, PRG_SEL_TAG_NO, ISMETRIC, ISNUCLEAR, DIM1_NAME, DIM1_MIN, DIM1_MAX) VALUES ('181001', '181001', 18, 1, 0, 'mm', 0, 80);
+INSERT INTO PRODUCTS (TYPE, GEO_TYPE, PRG_SEL_TAG_NO, ISMETRIC, ISNUCLEAR, DIM1_NAME, DIM1_MIN, DIM1_MAX) VALUES ('182001', '182001', 18, 1, 0, 'mm', 0, 80);
+INSERT INTO Typ18 (TYP, E, D2, D3, R, S, W1, LA_B, A, C, D15, SONDERFORM_GRADE, H, L, K1, K2, N, T1, T2, W, X, BB_L, BB_DA, BL_L, BB_OKSMP, BL_T, SMP_B2, B_G, BL_AA_V, SMP_T, SM_SW, BL_OK, SL_L, SL_B, F_H, F_B, F_ZM) VALUES ('181001', 800, 24, 219.1, 120, 80, 300, 200, 300, 40, 20, 20, 400, 200, 40, 80, 250, 15, 10, 200, 260, 160, 30, 100, 150, 10, 80, 200, 120, 20, 36, 100, 120, 40, 30, 40, 100);
+INSERT INTO Typ18 (TYP, E, D2, D3, R, S, W1, LA_B, A, C, D15, SONDERFORM_GRADE, H, L, K1, K2, N, T1, T2, W, X, BB_L, BB_DA, BL_L, BB_OKSMP, BL_T, SMP_B2, B_G, BL_AA_V, SMP_T, SM_SW, BL_OK, SL_L, SL_B, F_H, F_B, F_ZM) VALUES ('182001', 800, 24, 273, 150, 80, 320, 200, 300, 40, 20, 0, 400, 200, 40, 80, 250, 15, 10, 200, 260, 160, 30, 100, 150, 10, 80, 200, 120, 20, 36, 100, 120, 40, 30, 40, 100);
+
+/* TYP191 (tag 191): Typ19, a constant hanger standing on a channel and holding a clamp by its
+   rod and turnbuckle ("19" + size + "1", "2", "5" or "6" + "7"). One row holds the Typ19
+   dimensions and those of its hanger ("ConstantHanger" + number, same table). */
+CREATE TABLE TYP191 (
+    TYP               VARCHAR(30) NOT NULL,
+    E                 DOUBLE PRECISION,
+    U                 DOUBLE PRECISION,
+    U1                DOUBLE PRECISION,
+    U2                DOUBLE PRECISION,
+    X_KS              DOUBLE PRECISION,
+    PT                DOUBLE PRECISION,
+    PT1               DOUBLE PRECISION,
+    D1                DOUBLE PRECISION,
+    D2_KS             DOUBLE PRECISION,
+    D3_KS             DOUBLE PRECISION,
+    T3                DOUBLE PRECISION,
+    Z3                DOUBLE PRECISION,
+    LA_B              DOUBLE PRECISION,
+    A                 DOUBLE PRECISION,
+    C                 DOUBLE PRECISION,
+    D15               DOUBLE PRECISION,
+    SONDERFORM_GRADE  DOUBLE PRECISION,
+    H                 DOUBLE PRECISION,
+    L                 DOUBLE PRECISION,
+    K1                DOUBLE PRECISION,
+    K2                DOUBLE PRECISION,
+    N                 DOUBLE PRECISION,
+    T1                DOUBLE PRECISION,
+    T2                DOUBLE PRECISION,
+    W                 DOUBLE PRECISION,
+    X                 DOUBLE PRECISION,
+    BB_L              DOUBLE PRECISION,
+    BB_DA             DOUBLE PRECISION,
+    BL_L              DOUBLE PRECISION,
+    BB_OKSMP          DOUBLE PRECISION,
+    BL_T              DOUBLE PRECISION,
+    SMP_B2            DOUBLE PRECISION,
+    B_G               DOUBLE PRECISION,
+    BL_AA_V           DOUBLE PRECISION,
+    SMP_T             DOUBLE PRECISION,
+    SM_SW             DOUBLE PRECISION,
+    BL_OK             DOUBLE PRECISION,
+    SL_L              DOUBLE PRECISION,
+    SL_B              DOUBLE PRECISION,
+    F_H               DOUBLE PRECISION,
+    F_B               DOUBLE PRECISION,
+    F_ZM              DOUBLE PRECISION
+);
+
+INSERT INTO PRODUCTS (TYPE, GEO_TYPE, PRG_SEL_TAG_NO, ISMETRIC, ISNUCLEAR, DIM1_NAME, DIM1_MIN, DIM1_MAX) VALUES ('192017', '192017', 191, 1, 0, 'mm', 0, 80);
+INSERT INTO PRODUCTS (TYPE, GEO_TYPE, PRG_SEL_TAG_NO, ISMETRIC, ISNUCLEAR, DIM1_NAME, DIM1_MIN, DIM1_MAX) VALUES ('193057', '193057', 191, 1, 0, 'mm', 0, 80);
+INSERT INTO TYP191 (TYP, E, U, U1, U2, X_KS, PT, PT1, D1, D2_KS, D3_KS, T3, Z3, LA_B, A, C, D15, SONDERFORM_GRADE, H, L, K1, K2, N, T1, T2, W, X, BB_L, BB_DA, BL_L, BB_OKSMP, BL_T, SMP_B2, B_G, BL_AA_V, SMP_T, SM_SW, BL_OK, SL_L, SL_B, F_H, F_B, F_ZM) VALUES ('192017', 900, 100, 300, 80, 300, 60, 80, 60, 30, 120, 20, 80, 200, 300, 40, 20, 20, 400, 200, 40, 80, 250, 15, 10, 200, 260, 160, 30, 100, 150, 10, 80, 200, 120, 20, 36, 100, 120, 40, 30, 40, 100);
+INSERT INTO TYP191 (TYP, E, U, U1, U2, X_KS, PT, PT1, D1, D2_KS, D3_KS, T3, Z3, LA_B, A, C, D15, SONDERFORM_GRADE, H, L, K1, K2, N, T1, T2, W, X, BB_L, BB_DA, BL_L, BB_OKSMP, BL_T, SMP_B2, B_G, BL_AA_V, SMP_T, SM_SW, BL_OK, SL_L, SL_B, F_H, F_B, F_ZM) VALUES ('193057', 1000, 120, 340, 90, 340, 70, 90, 70, 36, 140, 20, 90, 240, 340, 45, 24, 0, 450, 240, 45, 90, 280, 18, 12, 240, 300, 180, 36, 110, 160, 12, 90, 240, 140, 24, 46, 110, 140, 48, 34, 44, 110);
+
+/* TYP193 (tag 193): Typ19G, a Typ19 (REFERENZ, a tag 191 number, which also names the hanger)
+   hung from a joint with a nut ("19" + size + "3", "4", "7" or "8" + "7"). */
+CREATE TABLE TYP193 (
+    TYP         VARCHAR(30) NOT NULL,
+    REFERENZ    VARCHAR(30),
+    A           DOUBLE PRECISION,
+    B           DOUBLE PRECISION,
+    B1          DOUBLE PRECISION,
+    C           DOUBLE PRECISION,
+    D1          DOUBLE PRECISION,
+    D3          DOUBLE PRECISION,
+    D4          DOUBLE PRECISION,
+    DAS         DOUBLE PRECISION,
+    E           DOUBLE PRECISION,
+    EF          DOUBLE PRECISION,
+    GEW         DOUBLE PRECISION,
+    GEW_GELENK  DOUBLE PRECISION,
+    J           DOUBLE PRECISION,
+    J2          DOUBLE PRECISION,
+    J3          DOUBLE PRECISION,
+    M           DOUBLE PRECISION,
+    N           DOUBLE PRECISION,
+    R           DOUBLE PRECISION,
+    RO          DOUBLE PRECISION,
+    S           DOUBLE PRECISION,
+    SG          DOUBLE PRECISION,
+    SG4         DOUBLE PRECISION,
+    SW          DOUBLE PRECISION,
+    T           DOUBLE PRECISION,
+    U           DOUBLE PRECISION,
+    V           DOUBLE PRECISION
+);
+
+INSERT INTO PRODUCTS (TYPE, GEO_TYPE, PRG_SEL_TAG_NO, ISMETRIC, ISNUCLEAR, DIM1_NAME, DIM1_MIN, DIM1_MAX) VALUES ('192037', '192037', 193, 1, 0, 'mm', 0, 80);
+INSERT INTO PRODUCTS (TYPE, GEO_TYPE, PRG_SEL_TAG_NO, ISMETRIC, ISNUCLEAR, DIM1_NAME, DIM1_MIN, DIM1_MAX) VALUES ('193047', '193047', 193, 1, 0, 'mm', 0, 80);
+INSERT INTO TYP193 (TYP, REFERENZ, A, B, B1, C, D1, D3, D4, DAS, E, EF, GEW, GEW_GELENK, J, J2, J3, M, N, R, RO, S, SG, SG4, SW, T, U, V) VALUES ('192037', '192017', 160, 120, 100, 100, 40, 30, 60, 80, 1100, 30, 80, 30, 50, 40, 150, 30, 100, 45, 45, 10, 60, 40, 46, 20, 60, 20);
+INSERT INTO TYP193 (TYP, REFERENZ, A, B, B1, C, D1, D3, D4, DAS, E, EF, GEW, GEW_GELENK, J, J2, J3, M, N, R, RO, S, SG, SG4, SW, T, U, V) VALUES ('193047', '193057', 180, 140, 110, 120, 48, 36, 70, 90, 1250, 35, 95, 36, 55, 45, 170, 36, 110, 52, 52, 12, 70, 45, 55, 22, 70, 22);
+
 /* ==== end of PG1 ==== */
 
 /* ==== Product group PG2 ==== */
