@@ -207,7 +207,7 @@ namespace uTyp44SYVEVIO
             Point2D pBasis = new Point2D();
 
             #region Points common
-            if (viewMode == Views.Front)
+            if (viewMode == Views.Side)
             {
                 pZero.x = 0.0;
                 pZero.y = fF;

@@ -18,8 +18,8 @@ using Interface2D;
 namespace uTyp44T600
 {
 	/// <summary>
-	/// Dimensions come from table Typ443. Views.Draufsicht is drawn as the top view and every other
-	/// view as the side view, both mostly mirrored about x = 0.
+	/// Dimensions come from table Typ443. Views.Side is drawn as the top view and every other view
+	/// as the section across the pipe, both mostly mirrored about x = 0.
 	/// </summary>
 	public class Ttyp44T600 : TPart, IDraw, IPart, IDebug, ITyp44T600
 	{
@@ -205,7 +205,7 @@ namespace uTyp44T600
 			fF5 = Dims["F5"].AsFloat;
 			fs3 = Dims["s3"].AsFloat;
 			fB3 = Dims["B3"].AsFloat;
-			fB = Dims["B4"].AsFloat;
+			fB = Dims['B'].AsFloat;
 			fC2 = Dims["C2"].AsFloat;
 			fB4 = Dims["B4"].AsFloat;
 			fC4 = Dims["C4"].AsFloat;
@@ -278,7 +278,7 @@ namespace uTyp44T600
 			faktorHalb = 0.5;
 			faktorZweiDrittel = 2.0 / 3.0;
 
-			if (viewMode == Views.Front)
+			if (viewMode == Views.Side)
 			{
 				p0.x = 0.0;
 				p0.y = 0.0;

@@ -313,7 +313,7 @@ namespace uTyp49_11_12
 					AddMirrorXLine(p51, p52, p1.x);
 					AddMirrorXLine(p52, p53, p1.x);
 					AddMirrorXLine(p53, p54, p1.x);
-					AddMirrorYLine(p55, p56, p26.y);
+					AddMirrorYLine(p55, p56, p17.y);
 				}
 
 				SetLayerColorLineTyp(LineTypes.FOR_CENTERLINES);
