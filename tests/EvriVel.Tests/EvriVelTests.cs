@@ -19,9 +19,9 @@ namespace EvriVel.Tests
   /// </summary>
   public class EvriVelTests
   {
-    // The M20 hexagon nut of product 63.
-    const int ProductTag = 63;
-    const string PartNumber = "630020";
+    // A part of product 61 with the cut height as its feature (LG 60 to 90).
+    const int ProductTag = 61;
+    const string PartNumber = "610050";
 
     // As the QUABELIA command does, the part factory reads the catalogue through DataSourceProvider.
     static EvriVelTests()
@@ -118,14 +118,15 @@ namespace EvriVel.Tests
         Assert.Equal(atOrigin[i].All(10).Select(x => x + 100), atPick[i].All(10), new Close());
         Assert.Equal(atOrigin[i].All(20).Select(y => y + 50), atPick[i].All(20), new Close());
       }
-      // The nut has part lines only: red and dashed (ACI 1) as configured.
-      Assert.All(atPick, e => Assert.Equal(new[] { "1", "ACAD_ISO02W100" }, new[] { e[62], e[6] }));
+      // Part lines red and dashed, center lines blue and dash-dotted (ACI 1 and 5).
+      Assert.Contains(atPick, e => e[62] == "1" && e[6] == "ACAD_ISO02W100");
+      Assert.Contains(atPick, e => e[62] == "5" && e[6] == "ACAD_ISO10W100");
     }
 
     static ExportProductGroups Exports(IPartEntry part)
     {
       ExportProducts products = new ExportProducts();
-      products.Add("Type_63", new List<IPartEntry> { part });
+      products.Add("Type_61", new List<IPartEntry> { part });
       ExportProductGroups groups = new ExportProductGroups();
       groups.Add(6, products);
       return groups;
@@ -134,19 +135,19 @@ namespace EvriVel.Tests
     [Fact]
     public void ExportWritesFrontAndSideAtTheFirstFeaturesMinMidAndMaxIntoTheTypFolder()
     {
-      PartEntry part = (PartEntry)CatalogPart();
-      part.Add(new Feature("LG", 100, 300));
+      IPartEntry part = CatalogPart();
       string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-      Directory.CreateDirectory(Path.Combine(dir, "Typ63"));
+      Directory.CreateDirectory(Path.Combine(dir, "Typ61"));
       Application.DocumentManager.Add(string.Empty);
 
       using (AutoCadAdapter acad = new AutoCadAdapter())
         new Renderer(acad).Export(Exports(part), new Configuration { ExportDirectory = dir });
 
-      string[] expected = { "Front-LG100", "Side-LG100", "Front-LG200", "Side-LG200", "Front-LG300", "Side-LG300" };
+      // The mid value 75 is rounded down to 70 as LG values are.
+      string[] expected = { "Front-LG60", "Side-LG60", "Front-LG70", "Side-LG70", "Front-LG90", "Side-LG90" };
       Assert.Equal(expected.Select(e => PartNumber + "-" + e + ".dxf").OrderBy(n => n),
-                   Directory.GetFiles(Path.Combine(dir, "Typ63")).Select(Path.GetFileName).OrderBy(n => n));
-      Assert.All(Directory.GetFiles(Path.Combine(dir, "Typ63")), f => Assert.NotEmpty(ReadDxf(f)));
+                   Directory.GetFiles(Path.Combine(dir, "Typ61")).Select(Path.GetFileName).OrderBy(n => n));
+      Assert.All(Directory.GetFiles(Path.Combine(dir, "Typ61")), f => Assert.NotEmpty(ReadDxf(f)));
     }
 
     [Fact]
