@@ -356,7 +356,7 @@ namespace uTyp53_29
 
             calcUnit.calcUnit.GetGeradenSchnittPkt4Pts(pSP[6], pG[4], pG[5], pRL[2], pRL[3]); //518
 
-            calcUnit.calcUnit.GetGeradenSchnittPkt4Pts(pSP[10], pG[4], pG[5], pRL[2], pRL[3]); //526
+            calcUnit.calcUnit.GetGeradenSchnittPkt4Pts(pSP[10], pG[1], pG[2], pRL[2], pRL[3]); //526
 
             calcUnit.calcUnit.GetGeradenSchnittPkt4Pts(pSP[13], pG[3], pG[9], pRL[2], pRL[3]); //535
 

@@ -56,10 +56,10 @@ namespace uTyp54_39
       p[1].x = fDA / 2d * Math.Cos(225 * Math.PI / 180d);
       p[1].y = fDA / 2d * Math.Sin(225 * Math.PI / 180d);
 
-      p[2] = p[1];
+      p[2] = (Point2D)p[1].Clone();
       p[2].x = -p[2].x;
 
-      p[3] = p[0];
+      p[3] = (Point2D)p[0].Clone();
       p[3].x = -p[3].x;
       
       // Only the y of this point is used, by ps[25].
