@@ -140,10 +140,10 @@ namespace uTyp79_17
 
             #region calculating the points of the PartLines
 
-                // Typ18 is drawn in the opposite view: Front when this part is Top, and Top
-                // otherwise. All other parts use viewMode.
+                // Typ18 is drawn in its Front view when this part is in its top view (Front), and
+                // in its top view (Side) otherwise. All other parts use viewMode.
                 OtherView = Views.Side;
-                if (viewMode==Views.Side)
+                if (viewMode==Views.Front)
                     OtherView = Views.Front;
            
                 // For a row meeting E <= Parameter2 this is zero or more; for example, 250 - 200 =
@@ -174,7 +174,7 @@ namespace uTyp79_17
 
                 #region Zeichnen
 
-                if (viewMode == Views.Side)
+                if (viewMode == Views.Front)
                 {
                     // These are separate instances for the second end, since the first ones are in
                     // fElements after pass 0.

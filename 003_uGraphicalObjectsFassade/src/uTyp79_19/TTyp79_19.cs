@@ -171,7 +171,7 @@ namespace uTyp79_19
 
                 #region Zeichnen
 
-                if (viewMode == Views.Side)
+                if (viewMode == Views.Front)
                 {
                     // These are separate instances for the second end, because pass 0 adds the
                     // first ones to fElements and moving them would move those entries.

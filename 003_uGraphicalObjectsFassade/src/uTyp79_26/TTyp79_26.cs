@@ -294,7 +294,7 @@ namespace uTyp79_26
 
             // Only points with x >= 0 are computed. Every segment goes through AddMirrorXLine with
             // P1.x as the axis, so one set of points serves both halves.
-            if (viewMode == Views.Side)
+            if (viewMode == Views.Front)
             {
                 // This is half the length plus the allowance C. For example, L = 2000 and C = 40
                 // give x = 1040.
