@@ -2020,29 +2020,7 @@ CREATE TABLE Typ7911 (
 INSERT INTO Typ7911 (TYP, E, LMAX, X, A, H, H1, U, T, BEAMTYP) VALUES ('79A211', 200, 3000, 20, 100, 120, 100, 100, 8.5, 'U 100');
 INSERT INTO Typ7911 (TYP, E, LMAX, X, A, H, H1, U, T, BEAMTYP) VALUES ('79C211', 220, 3000, 25, 120, 140, 120, 120, 9, 'U 120');
 
-/* Typ21 (product 21's table): only the columns TTyp21 reads. */
-CREATE TABLE Typ21 (
-    TYP      VARCHAR(30) NOT NULL,
-    E        DOUBLE PRECISION,
-    A        DOUBLE PRECISION,
-    C        DOUBLE PRECISION,
-    B        DOUBLE PRECISION,
-    DA       DOUBLE PRECISION,
-    DE       DOUBLE PRECISION,
-    D2       DOUBLE PRECISION,
-    F        DOUBLE PRECISION,
-    H        DOUBLE PRECISION,
-    K        DOUBLE PRECISION,
-    L1       DOUBLE PRECISION,
-    O        DOUBLE PRECISION,
-    R        DOUBLE PRECISION,
-    R1       DOUBLE PRECISION,
-    R3       DOUBLE PRECISION,
-    Q        DOUBLE PRECISION,
-    X        DOUBLE PRECISION,
-    GEWICHT  DOUBLE PRECISION
-);
-
+/* Typ21 (product 21's table): rows of the sub-parts above. */
 INSERT INTO Typ21 (TYP, E, A, C, B, DA, DE, D2, F, H, K, L1, O, R, R1, R3, Q, X, GEWICHT) VALUES ('21A218', 100, 80, 30, 60, 80, 60, 16, 10, 20, 20, 20, 30, 20, 5, 3, 10, 20, 2.0);
 INSERT INTO Typ21 (TYP, E, A, C, B, DA, DE, D2, F, H, K, L1, O, R, R1, R3, Q, X, GEWICHT) VALUES ('21C219', 120, 100, 36, 70, 100, 76, 20, 12, 24, 24, 24, 36, 24, 6, 3, 12, 24, 3.1);
 
@@ -2072,43 +2050,7 @@ CREATE TABLE Typ7915 (
 INSERT INTO Typ7915 (TYP, E, LMAX, B, PT, PH, PB, PD, T3PH, T3PB, T3PD) VALUES ('79A215', 200, 3000, 50, 'U', 100, 50, 6, 100, 50, 6);
 INSERT INTO Typ7915 (TYP, E, LMAX, B, PT, PH, PB, PD, T3PH, T3PB, T3PD) VALUES ('79D215', 220, 3000, 60, 'T', 120, 60, 8, 120, 60, 8);
 
-/* Typ11 (product 11's table): only the columns TTyp11 reads. */
-CREATE TABLE Typ11 (
-    TYP  VARCHAR(30) NOT NULL,
-    E    DOUBLE PRECISION,
-    A    DOUBLE PRECISION,
-    B    DOUBLE PRECISION,
-    C    DOUBLE PRECISION,
-    D    DOUBLE PRECISION,
-    D2   DOUBLE PRECISION,
-    H    DOUBLE PRECISION,
-    L    DOUBLE PRECISION,
-    O    DOUBLE PRECISION,
-    P    DOUBLE PRECISION,
-    X    DOUBLE PRECISION,
-    N    DOUBLE PRECISION,
-    U    DOUBLE PRECISION,
-    U1   DOUBLE PRECISION,
-    M1   DOUBLE PRECISION,
-    R1   DOUBLE PRECISION,
-    F    DOUBLE PRECISION,
-    T1   DOUBLE PRECISION,
-    G    DOUBLE PRECISION,
-    V    DOUBLE PRECISION,
-    W    DOUBLE PRECISION,
-    T    DOUBLE PRECISION,
-    W1   DOUBLE PRECISION,
-    Y    DOUBLE PRECISION,
-    DL   DOUBLE PRECISION,
-    DL1  DOUBLE PRECISION,
-    H1   DOUBLE PRECISION,
-    H2   DOUBLE PRECISION,
-    M    DOUBLE PRECISION,
-    L1   DOUBLE PRECISION,
-    Z    DOUBLE PRECISION,
-    Z2   DOUBLE PRECISION
-);
-
+/* Typ11 (product 11's table): rows of the sub-parts above. */
 INSERT INTO Typ11 (TYP, E, A, B, C, D, D2, H, L, O, P, X, N, U, U1, M1, R1, F, T1, G, V, W, T, W1, Y, DL, DL1, H1, H2, M, L1, Z, Z2) VALUES ('11A215', 180, 120, 80, 60, 100, 16, 100, 140, 20, 40, 20, 20, 60, 10, 10, 5, 20, 10, 60, 20, 40, 10, 16, 10, 40, 20, 30, 20, 12, 20, 80, 30);
 INSERT INTO Typ11 (TYP, E, A, B, C, D, D2, H, L, O, P, X, N, U, U1, M1, R1, F, T1, G, V, W, T, W1, Y, DL, DL1, H1, H2, M, L1, Z, Z2) VALUES ('11D219', 196, 140, 90, 70, 120, 20, 120, 160, 24, 48, 24, 24, 70, 12, 12, 6, 24, 12, 70, 24, 48, 12, 20, 12, 48, 24, 36, 24, 16, 24, 96, 36);
 
@@ -2168,86 +2110,13 @@ INSERT INTO Typ7917 (TYP, LMAX, E, TYP18, TYP793, TYP61, TYP65) VALUES ('79A217'
 INSERT INTO Typ7917 (TYP, LMAX, E, TYP18, TYP793, TYP61, TYP65) VALUES ('79A227', 3000, 700, '180179', '79A239', '617901', '657901');
 
 /* Typ18 (product 18's table), read by TTyp18 and by its constant hanger (TConstantHangerLP):
-   only the columns these two read. */
-CREATE TABLE Typ18 (
-    TYP               VARCHAR(30) NOT NULL,
-    E                 DOUBLE PRECISION,
-    D2                DOUBLE PRECISION,
-    D3                DOUBLE PRECISION,
-    R                 DOUBLE PRECISION,
-    S                 DOUBLE PRECISION,
-    W1                DOUBLE PRECISION,
-    LA_B              DOUBLE PRECISION,
-    A                 DOUBLE PRECISION,
-    C                 DOUBLE PRECISION,
-    D15               DOUBLE PRECISION,
-    SONDERFORM_GRADE  DOUBLE PRECISION,
-    H                 DOUBLE PRECISION,
-    L                 DOUBLE PRECISION,
-    K1                DOUBLE PRECISION,
-    K2                DOUBLE PRECISION,
-    N                 DOUBLE PRECISION,
-    T1                DOUBLE PRECISION,
-    T2                DOUBLE PRECISION,
-    W                 DOUBLE PRECISION,
-    X                 DOUBLE PRECISION,
-    BB_L              DOUBLE PRECISION,
-    BB_DA             DOUBLE PRECISION,
-    BL_L              DOUBLE PRECISION,
-    BB_OKSMP          DOUBLE PRECISION,
-    BL_T              DOUBLE PRECISION,
-    SMP_B2            DOUBLE PRECISION,
-    B_G               DOUBLE PRECISION,
-    BL_AA_V           DOUBLE PRECISION,
-    SMP_T             DOUBLE PRECISION,
-    SM_SW             DOUBLE PRECISION,
-    BL_OK             DOUBLE PRECISION,
-    SL_L              DOUBLE PRECISION,
-    SL_B              DOUBLE PRECISION,
-    F_H               DOUBLE PRECISION,
-    F_B               DOUBLE PRECISION,
-    F_ZM              DOUBLE PRECISION
-);
-
+   rows of the sub-parts above. */
 INSERT INTO Typ18 (TYP, E, D2, D3, R, S, W1, LA_B, A, C, D15, SONDERFORM_GRADE, H, L, K1, K2, N, T1, T2, W, X, BB_L, BB_DA, BL_L, BB_OKSMP, BL_T, SMP_B2, B_G, BL_AA_V, SMP_T, SM_SW, BL_OK, SL_L, SL_B, F_H, F_B, F_ZM) VALUES ('180179', 322, 16, 114.3, 65, 60, 150, 200, 300, 40, 20, 0, 250, 260, 50, 100, 120, 10, 10, 10, 280, 100, 60, 80, 10, 10, 120, 150, 80, 12, 24, 60, 100, 30, 80, 40, 40);
 
-/* Typ61 (product 61's table): only the columns TTyp61 reads. */
-CREATE TABLE Typ61 (
-    TYP   VARCHAR(30) NOT NULL,
-    D2    DOUBLE PRECISION,
-    D3    DOUBLE PRECISION,
-    A     DOUBLE PRECISION,
-    B     DOUBLE PRECISION,
-    C     DOUBLE PRECISION,
-    D     DOUBLE PRECISION,
-    F     DOUBLE PRECISION,
-    G     DOUBLE PRECISION,
-    H     DOUBLE PRECISION,
-    K     DOUBLE PRECISION,
-    L1    DOUBLE PRECISION,
-    L     DOUBLE PRECISION,
-    W     DOUBLE PRECISION,
-    R1    DOUBLE PRECISION,
-    R2    DOUBLE PRECISION,
-    R     DOUBLE PRECISION,
-    RX    DOUBLE PRECISION,
-    DSCH  DOUBLE PRECISION,
-    SSCH  DOUBLE PRECISION,
-    X     DOUBLE PRECISION
-);
-
+/* Typ61 (product 61's table): rows of the sub-parts above. */
 INSERT INTO Typ61 (TYP, D2, D3, A, B, C, D, F, G, H, K, L1, L, W, R1, R2, R, RX, DSCH, SSCH, X) VALUES ('617901', 16, 40, 100, 80, 20, 60, 30, 90, 60, 60, 20, 50, 10, 10, 15, 10, 6, 50, 8, 10);
 
-/* Typ65 (product 65's table): only the columns TTyp65 reads. */
-CREATE TABLE Typ65 (
-    TYP      VARCHAR(30) NOT NULL,
-    D2       DOUBLE PRECISION,
-    L        DOUBLE PRECISION,
-    KD       DOUBLE PRECISION,
-    GEWICHT  DOUBLE PRECISION,
-    LFIXED   DOUBLE PRECISION
-);
-
+/* Typ65 (product 65's table): rows of the sub-parts above. */
 INSERT INTO Typ65 (TYP, D2, L, KD, GEWICHT, LFIXED) VALUES ('657901', 16, 1000, 12, 1.6, 0);
 
 /* Product 79..19 (tag 7919), TTyp79_19: as 79..17 with a Typ21 in place of the Typ18.
@@ -2303,21 +2172,7 @@ CREATE TABLE Typ7926 (
 INSERT INTO Typ7926 (TYP, L_MIN, L_MAX, B, C, U, F, GEW_L1000, GEW_JE_100MM, PL_B, PL_T, PL_L, TYP25, TYP72, U_PROFILE) VALUES ('79A226', 500, 3000, 130, 100, 100, 10, 21.2, 2.12, 80, 10, 65, '250026', '720016', 'U 100');
 INSERT INTO Typ7926 (TYP, L_MIN, L_MAX, B, C, U, F, GEW_L1000, GEW_JE_100MM, PL_B, PL_T, PL_L, TYP25, TYP72, U_PROFILE) VALUES ('79A276', 500, 3000, 140, 100, 120, 10, 26.8, 2.68, 90, 12, 70, '250026', '720020', 'U 120');
 
-/* Typ25 (product 25's table): only the columns TTyp25 reads. */
-CREATE TABLE Typ25 (
-    TYP      VARCHAR(30) NOT NULL,
-    H        DOUBLE PRECISION,
-    E        DOUBLE PRECISION,
-    D        DOUBLE PRECISION,
-    DA       DOUBLE PRECISION,
-    G        DOUBLE PRECISION,
-    K        DOUBLE PRECISION,
-    O        DOUBLE PRECISION,
-    R        DOUBLE PRECISION,
-    Q        DOUBLE PRECISION,
-    GEWICHT  DOUBLE PRECISION
-);
-
+/* Typ25 (product 25's table): rows of the sub-parts above. */
 INSERT INTO Typ25 (TYP, H, E, D, DA, G, K, O, R, Q, GEWICHT) VALUES ('250026', 30, 60, 20, 60, 20, 50, 30, 3, 10, 1.0);
 
 /* ==== end of PG7 ==== */
