@@ -43,9 +43,9 @@ namespace Catalog.Tests
         static void DrawFrontAndSide(int tag, string partNo)
         {
             DRALAVIKPartFactory.Instance.DbDataSource = new DataSourceProvider();
+            IPartEntry entry = Command.GetProduct(tag, Catalogs.All, Nuclear.All).Single(e => e.PartNumber == partNo);
             foreach (Views view in new[] { Views.Front, Views.Side })
             {
-                IPartEntry entry = Command.GetProduct(tag, Catalogs.All, Nuclear.All).Single(e => e.PartNumber == partNo);
                 Application.DocumentManager.Add(string.Empty);
                 using (AutoCadAdapter acad = new AutoCadAdapter())
                     new Renderer(acad).Draw(entry, new Config { View = view });
