@@ -110,9 +110,9 @@ namespace CatalogUI
 
                         partSelection.features.Children.Clear();
 
-                        // Only part numbers longer than the shared prefix are looked up. An empty
+                        // Only part numbers at least as long as the shared prefix are looked up. An empty
                         // PartNo, from a deselection, just leaves the feature panel cleared.
-                        if (!string.IsNullOrEmpty(partNo) && partSelection.fixedDigitsCount < partNo.Length)
+                        if (!string.IsNullOrEmpty(partNo) && partSelection.fixedDigitsCount <= partNo.Length)
                         {
                             foreach (IPartEntry part in partSelection.listBoxParts.Items)
                             {
@@ -128,7 +128,7 @@ namespace CatalogUI
                                     // overwritten while it still matches. For example, with prefix
                                     // "1234", typed "5" and selected "12345A", the suffix "5A"
                                     // starts with "5" and the box keeps "5".
-                                    if (string.IsNullOrEmpty(partSelection.partNoFragment) || !partNo.Substring(partSelection.fixedDigitsCount).StartsWith(partSelection.partNoFragment))
+                                    if (string.IsNullOrEmpty(partSelection.partNoFragment) || (partSelection.fixedDigitsCount < partNo.Length && !partNo.Substring(partSelection.fixedDigitsCount).StartsWith(partSelection.partNoFragment)))
                                     {
                                         d.SetValue(TypeFollowingDigitsProperty, partNo.Substring(partSelection.fixedDigitsCount));
                                     }
