@@ -210,8 +210,13 @@ namespace Draw2D
           feature = string.Format(@"-{0}{1}", Unit, Parameter.Parameter1);
         dwg.NewDrawing();
         Draw(Parameter, ShowPointNames);
+        if (null == part)
+        {
+          dwg.CloseWindow();
+          return;
+        }
         dwg.ZoomExtents();
-        // Uses the part's class name as the subfolder. With a null part this line throws.
+        // Uses the part's class name as the subfolder.
         string prefix = part.GetType().Name.Replace(@"TTyp", @"Typ");
         // Placeholder 0 is not used, so the name is "TypeNo-Front" or "-Side", plus the feature
         // suffix and the extension.
