@@ -255,10 +255,10 @@ namespace calcUnit
 			// Negative discriminant yields NaN coordinates; true is still returned.
 			T1.x=(-t2+Math.Sqrt(Math.Pow(t2,2)-4*t3*t1))/(2*t1); //lösung quadratische gl
 			T2.x=(-t2-Math.Sqrt(Math.Pow(t2,2)-4*t3*t1))/(2*t1); //mit pq-formel 
-			// Only the positive root is taken for y, so both points lie on or above the centre's
-			// horizontal.
-			T1.y=Math.Sqrt(r2-Math.Pow((T1.x-m),2))+n;        //ermitteln der y koordinaten 
-			T2.y=Math.Sqrt(r2-Math.Pow((T2.x-m),2))+n;
+			// y follows from the polar line (x-m)(p.x-m) + (y-n)(p.y-n) = r², so points below the
+			// centre's horizontal keep their sign.
+			T1.y=(r2-(T1.x-m)*(p.x-m))/(p.y-n)+n;        //ermitteln der y koordinaten 
+			T2.y=(r2-(T2.x-m)*(p.x-m))/(p.y-n)+n;
 
 			return true;
 		} // void Calc_schnittpunkte()
