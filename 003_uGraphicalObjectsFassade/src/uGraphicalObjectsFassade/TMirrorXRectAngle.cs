@@ -24,10 +24,11 @@ namespace uGraphicalObjectsFassade
         {
             get
             {
-                // TBounds starts with its own BottomRight, and CheckPt then widens the box over
+                // Both corners start at Edge1, and CheckPt then widens the box over
                 // the other three corners.
                 TBounds bounds = new TBounds();
                 bounds.TopLeft = (Point2D)fEdge1.Clone();
+                bounds.BottomRight = (Point2D)fEdge1.Clone();
                 uGraphicalObjectsFassade.CheckPt(fEdge2, bounds.TopLeft, bounds.BottomRight);
                 uGraphicalObjectsFassade.CheckPt(fMirrorEdge1, bounds.TopLeft, bounds.BottomRight);
                 uGraphicalObjectsFassade.CheckPt(fMirrorEdge2, bounds.TopLeft, bounds.BottomRight);
