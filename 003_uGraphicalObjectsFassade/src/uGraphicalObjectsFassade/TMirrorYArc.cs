@@ -97,10 +97,10 @@ namespace uGraphicalObjectsFassade
             fMirrorCenterPt.x = fCenterPt.x;
             // Spiegelpunkt um X-Wert an Y-Achse spiegeln)
             fMirrorCenterPt.y = fMirrorYPos + (fMirrorYPos - fCenterPt.y);
-            // Winkel des gespiegelten Bogens um 180 ° verschoben
-            fMirrorStartAngle = Math.PI + fStartAngle;
-            // Both angles are shifted by PI, keeping the arc's sweep length and direction.
-            fMirrorEndAngle = Math.PI + fEndAngle;
+            // Winkel des gespiegelten Bogens negiert und vertauscht
+            fMirrorStartAngle = -fEndAngle;
+            // Both angles are negated and swapped, keeping the arc's sweep length and direction.
+            fMirrorEndAngle = -fStartAngle;
         }
 
         /// <summary>
@@ -110,6 +110,7 @@ namespace uGraphicalObjectsFassade
         protected TMirrorYArc(LineTypes Style)
             : base(Style)
         {
+            fCenterPt = new Point2D();
         }
 
         /// <summary>
@@ -123,7 +124,7 @@ namespace uGraphicalObjectsFassade
             Arc.fPt2 = (Point2D)pt2.Clone();
             Arc.fPt3 = (Point2D)pt3.Clone();
             // CalcArcParams writes the center into Arc.fCenterPt, which the protected constructor
-            // does not create.
+            // creates.
             if (!calcUnit.calcUnit.CalcArcParams(pt1.x, pt1.y, pt2.x, pt2.y, pt3.x, pt3.y, Arc.fCenterPt, ref Arc.fRadius, ref Arc.fStartAngle, ref Arc.fEndAngle))
             {
                 throw new Exception("TMirrorYArc.CreateFrom3Pts error: TMirrorYArc calculation not possible !");
