@@ -22,6 +22,7 @@ namespace uGraphicalObjectsFassade
             {
                 TBounds bounds = new TBounds();
                 bounds.TopLeft = (Point2D)fEdge1.Clone();
+                bounds.BottomRight = (Point2D)fEdge1.Clone();
                 uGraphicalObjectsFassade.CheckPt(fEdge2, bounds.TopLeft, bounds.BottomRight);
                 uGraphicalObjectsFassade.CheckPt(fMirrorEdge1, bounds.TopLeft, bounds.BottomRight);
                 uGraphicalObjectsFassade.CheckPt(fMirrorEdge2, bounds.TopLeft, bounds.BottomRight);
