@@ -70,7 +70,7 @@ namespace uGraphicalObjectsFassade {
 
                     if (tbResult == null)
                         tbResult = tb == null ? null : (IBounds)tb.Clone();
-                    else {
+                    else if (tb != null) {
                         tbResult.TopLeft.x = System.Math.Min(tbResult.TopLeft.x, tb.TopLeft.x);
                         tbResult.TopLeft.y = System.Math.Max(tbResult.TopLeft.y, tb.TopLeft.y);
                         tbResult.BottomRight.x = System.Math.Max(tbResult.BottomRight.x, tb.BottomRight.x);
