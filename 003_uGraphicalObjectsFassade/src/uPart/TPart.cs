@@ -169,12 +169,13 @@ namespace uPart {
 
             if (fShowMarkPoints) {
                 fMarkPoints.Draw(CadApp);
-                // Type info is drawn only while mark points are shown, even when fShowTypeInfo is
-                // set.
-                if (fShowTypeInfo) AddTypeInfo(CadApp);
             }
 
             CadApp.PopTransformationMatrix();
+
+            // Type info is drawn only while mark points are shown, even when fShowTypeInfo is
+            // set.
+            if (fShowMarkPoints && fShowTypeInfo) AddTypeInfo(CadApp);
         }
 
         /// <summary>
