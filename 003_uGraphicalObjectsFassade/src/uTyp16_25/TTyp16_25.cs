@@ -556,6 +556,9 @@ namespace uTyp16_25
 				p55.x = p15S.x + fSg;
 				p55.y = p15S.y;
 
+				p46.x = p0.x;
+				p46.y = p0.y - fE / 2.0;
+
 				SetLayerColorLineTyp(LineTypes.FOR_PARTLINES);
 				AddMirrorXLine(p1, p2, p0.x);
 				AddMirrorXLine(p2, p3, p0.x);
