@@ -294,7 +294,7 @@ namespace uTyp19
 		protected void InternalSetE (double v )
 		{
 			fE = v ;   
-			fBlockPos =  fE - fE_Block0  ;   
+			fBlockPos =  fE_Block0 - fE  ;   
 		}
 		#endregion
 
