@@ -446,7 +446,7 @@ namespace uTyp19G
 		protected void InternalSetE (double v )
 		{
 			fE = v ;
-			fBlockPos =  fE - fE_Block0  ;
+			fBlockPos =  fE_Block0 - fE  ;
 		}
 		#endregion
 		//---------------------------------------------------------
