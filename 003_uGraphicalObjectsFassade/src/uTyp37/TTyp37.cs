@@ -966,7 +966,7 @@ namespace uTyp37
             }
             else
             {
-                P2 = P0;
+                P2 = (Point2D)P0.Clone();
                 P3.x = P2.x - P3B / 2;
                 P3.y = P2.y;
                 P4.x = P3.x;
