@@ -234,10 +234,10 @@ namespace uTyp53_19
                 // −3.111, so it is never zero.
                 x = (by - (ay - m * ax)) / (m - n);
                 y = n * x + by;
-                //nun die Breite der Leitung A3-Abmessung fL bestimmen
-                fL = (Math.Sqrt(Math.Pow(AnschlussX - x, 2) + Math.Pow(AnschlussY - y, 2)));
+                //nun die Breite der Leitung A3-Abmessung bestimmen
+                double lA3 = (Math.Sqrt(Math.Pow(AnschlussX - x, 2) + Math.Pow(AnschlussY - y, 2)));
                 //nun die Anschlussflache fuer isoView ermitteln
-                xx = (fL - fL2) / 2;
+                xx = (lA3 - fL2) / 2;
                 x0 = AnschlussX + xx * Cos360(-20);
                 y0 = AnschlussY + xx * Sin360(-20);
                 pts[0].x = x0;
@@ -401,10 +401,10 @@ namespace uTyp53_19
                 x = (by - (ay - m * ax)) / (m - n);
                 y = n * x + by;
 
-                //nun die Breite der Leitung A3-Abmessung fL bestimmen
-                fL = (Math.Sqrt(Math.Pow(ax - x, 2) + Math.Pow(ay - y, 2)));
+                //nun die Breite der Leitung A3-Abmessung bestimmen
+                double lA3 = (Math.Sqrt(Math.Pow(ax - x, 2) + Math.Pow(ay - y, 2)));
                 //nun die Anschlussflache hier fuer frontView & CII ermitteln
-                xx = (fL - fL2) / 2;
+                xx = (lA3 - fL2) / 2;
                 y0 = ay + xx * Sin360(-20);
                 pts[5].x = 0;
                 pts[5].y = y0;
