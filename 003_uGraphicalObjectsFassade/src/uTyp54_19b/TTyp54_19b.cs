@@ -176,11 +176,11 @@ namespace uTyp54_19b
 				LP[7].y = LP[17].y;
 				LP[5].y = LP[17].y;
 			}
-			// When the inner-wall line reaches the top edge, LP[1] and LP[3] are moved up to it
+			// When the inner-wall line reaches the top edge, LP[16] and LP[3] are moved up to it
 			// and the notches are not drawn.
 			if ((LP[17].y >= LP[14].y))
 			{
-				LP[1].y = LP[17].y;
+				LP[16].y = LP[17].y;
 				LP[3].y = LP[17].y;
 			}
 			// With a bracket, the end stretches are widened to at least Typ42.B so the bracket,
