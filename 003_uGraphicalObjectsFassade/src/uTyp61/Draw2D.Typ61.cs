@@ -403,7 +403,7 @@ namespace uTyp61
 				// and p1_3D uses p20 instead of p53. p20 and p53 are each set only in their own
 				// branch, so the other one keeps its default position.
 				if (p57.y>pBasis.y) {
-					p20.x = pBasis.x+fD3/2;
+					p20.x = pBasis.x+fDsch/2;
 					p20.y = pM1.y;
 					p1_3D.x = p20.x;
 					p1_3D.y = p20.y;
