@@ -384,7 +384,7 @@ namespace uTyp73_1
                 // Same rounding as the front view's R1 cap, using R2 and width K, so p4 lands at x
                 // = K/2 and p25 lies on the circle about p5. Needs 0 <= dA <= 2 * R2.
                 dA = (fA - fK) / 2;
-                dummy = fR2 - Math.Sqrt(dA * (2 * fR2 - dA));  //Projektion auf senkrechte Linie durch p25
+                dummy = fR2 > 0.0 ? fR2 - Math.Sqrt(dA * (2 * fR2 - dA)) : 0.0;  //Projektion auf senkrechte Linie durch p25
                 p4s.x = p25.x;
                 p4s.y = p25.y + dummy;
                 p4.x = p25.x - dA;
@@ -417,8 +417,12 @@ namespace uTyp73_1
                 AddMirrorXLine(p1, p24, p1.x); //oben
                 AddMirrorXLine(p25, p6, p1.x);//Mitte senkr.
                 AddMirrorXLine(p24, p25, p1.x); //oben 2
-                pr1 = Math.Atan2(p25.y - p5.y, p25.x - p5.x);
-                AddMirrorXArc(p5, fR2, pr1, Math.PI, p1.x);
+                if (fR2 > 0.0)
+                {
+                    pr1 = Math.Atan2(p25.y - p5.y, p25.x - p5.x);
+                    AddMirrorXArc(p5, fR2, pr1, Math.PI, p1.x);
+                }
+                else AddMirrorXLine(p25, p4, p1.x);
                 AddMirrorXLine(p4, p26, p1.x);
                 // Not mirrored because the arc runs from -K/2 to K/2 and already covers both
                 // sides.
