@@ -254,9 +254,9 @@ namespace uTyp79_11
     {
       public override bool IsResponsibleFor(string PartNo)
       {
-        // Substring runs before the prefix test, so every PartNo passed in needs at least six
-        // characters, whatever its prefix.
-        var s = PartNo.Substring(4, 2);
+        // A PartNo shorter than six characters yields an empty suffix and so
+        // is not matched, whatever its prefix.
+        var s = PartNo.Length >= 6 ? PartNo.Substring(4, 2) : "";
         return PartNo.StartsWith("79") && 
               ((s == "11") || (s == "21") || (s == "51") || (s == "61") );
       }
