@@ -140,9 +140,8 @@ namespace uTyp79_19
 
             #region calculating the points of the PartLines
 
-            // fE holds Parameter2 after MapDimsToProperties, so this Parameter1 is 0 unless fE
-            // changes in between.
-            nTyp21 = (uIntTyp21.ITyp21)this.fPartFactory.CreatePart( new CreateParameter(){Parameter1 = Parameter2 - fE, TypeNo=Dims["Typ21"].AsString, View=this.viewMode, Position=this.Origin});
+            // This Parameter1 is the part of Parameter2 beyond the table E.
+            nTyp21 = (uIntTyp21.ITyp21)this.fPartFactory.CreatePart( new CreateParameter(){Parameter1 = Parameter2 - Dims["E"].AsFloat, TypeNo=Dims["Typ21"].AsString, View=this.viewMode, Position=this.Origin});
 
             nTyp79_3x = (uIntTyp79_3x.ITyp79_3x)this.fPartFactory.CreatePart( new CreateParameter(){TypeNo=Dims["Typ793"].AsString, View=this.viewMode, Position=this.Origin, Parameter1 = Parameter1, Parameter2 = fLmax});
 
@@ -175,7 +174,7 @@ namespace uTyp79_19
                 {
                     // These are separate instances for the second end, because pass 0 adds the
                     // first ones to fElements and moving them would move those entries.
-                    nTyp21_2 = (uIntTyp21.ITyp21)this.fPartFactory.CreatePart(new CreateParameter(){TypeNo=Dims["Typ21"].AsString, View=this.viewMode, Position=this.Origin, Parameter1 = Parameter2 - fE});
+                    nTyp21_2 = (uIntTyp21.ITyp21)this.fPartFactory.CreatePart(new CreateParameter(){TypeNo=Dims["Typ21"].AsString, View=this.viewMode, Position=this.Origin, Parameter1 = Parameter2 - Dims["E"].AsFloat});
 
                     nTyp61_2 = (uIntTyp61.ITyp61)this.fPartFactory.CreatePart(new CreateParameter(){TypeNo=Dims["Typ61"].AsString, View=this.viewMode, Position=this.Origin, Parameter1 = nTyp79_3x.E});
                     nTyp65_2 = (uIntTyp65.ITyp65)this.fPartFactory.CreatePart(new CreateParameter(){TypeNo=Dims["Typ65"].AsString, View=this.viewMode, Position=this.Origin, Parameter1 = temp2});
