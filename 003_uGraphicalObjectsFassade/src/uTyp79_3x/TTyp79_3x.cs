@@ -666,13 +666,12 @@ namespace uTyp79_3x
         public class Creator : Draw2D.PartCreatorBase, Draw2D.IPartCreatorFromType, Draw2D.IPartCreator
         {
             /// <summary>
-            /// The substring is taken before the prefix test, so a part number shorter than six
-            /// characters throws instead of returning false. Only forms 34, 39, 84 and 89 of the 79
-            /// range are accepted.
+            /// A part number shorter than six characters is not accepted. Only forms 34, 39, 84 and
+            /// 89 of the 79 range are accepted.
             /// </summary>
             public override bool IsResponsibleFor(string PartNo)
             {
-                string typForm = PartNo.Substring(4, 2);
+                string typForm = PartNo.Length >= 6 ? PartNo.Substring(4, 2) : "";
                 return PartNo.StartsWith("79") && (typForm == "34" || typForm == "39" || typForm == "84" || typForm == "89");
             }
 
