@@ -230,7 +230,7 @@ namespace uUProfile
 
             // Arc angles are in radians and run between the tangent-point normals used above.
             this.AddMirrorXArc(pkt[9], fR2, calcUnit.calcUnit.Rad(270 + fslope), 0, pkt[0].x);
-            this.AddMirrorXArc(pkt[10], fR2, 0, calcUnit.calcUnit.Rad(90 + fslope), pkt[0].x);
+            this.AddMirrorXArc(pkt[10], fR2, 0, calcUnit.calcUnit.Rad(90 - fslope), pkt[0].x);
             this.AddMirrorXArc(pkt[13], fR1, calcUnit.calcUnit.Rad(90 + fslope), Math.PI, pkt[0].x);
             this.AddMirrorXArc(pkt[16], fR1, Math.PI, calcUnit.calcUnit.Rad(270 - fslope), pkt[0].x);
         }
