@@ -25,6 +25,7 @@ namespace EvriVel
       private Document acDoc;
       private Database acCurDb;
       private Transaction acTrans;
+      private DocumentLock acLock;
 
       private BlockTable acBlkTbl;
       private BlockTableRecord acBlkTblRec;
@@ -32,9 +33,9 @@ namespace EvriVel
       public ModelSpace(Document doc)
       {
         acDoc = doc;
-        // The returned lock is not kept or disposed here, so the document stays locked for as long
-        // as the drawing remains open.
-        acDoc.LockDocument();
+        // The returned lock is kept until Dispose, so the document stays locked for as long as
+        // this session remains open.
+        acLock = acDoc.LockDocument();
         acCurDb = acDoc.Database;
 
         acTrans = acCurDb.TransactionManager.StartTransaction();
@@ -69,6 +70,11 @@ namespace EvriVel
           if (!acTrans.IsDisposed)
             acTrans.Dispose();
           acTrans = null;
+        }
+        if (null != acLock)
+        {
+          acLock.Dispose();
+          acLock = null;
         }
       }
 
@@ -508,7 +514,12 @@ namespace EvriVel
         } while (info.Exists);
       }
       if (modelSpace != null)
-        modelSpace.DB.SaveAs(info.FullName, DwgVersion.AC1015);
+      {
+        if (String.Equals(info.Extension, ".dxf", StringComparison.OrdinalIgnoreCase))
+          modelSpace.DB.DxfOut(info.FullName, 16, DwgVersion.AC1015);
+        else
+          modelSpace.DB.SaveAs(info.FullName, DwgVersion.AC1015);
+      }
     }
 
     public void CloseWindow()

@@ -1,7 +1,8 @@
 // Stand-in for the CAD host's (AutoCAD's) drawing database API: only the members that EvriVel
 // calls, written from its callers. Entities appended to model space are kept in memory; a
-// transaction disposed without Commit takes back what was added under it; Database.SaveAs writes
-// the model-space entities to the file given as a plain DXF (ENTITIES section only).
+// transaction disposed without Commit takes back what was added under it; Database.DxfOut writes
+// the model-space entities to the file given as a plain DXF (ENTITIES section only), and so does
+// SaveAs, as the stand-in writes no DWG.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -110,9 +111,17 @@ namespace Autodesk.AutoCAD.DatabaseServices
     }
 
     /// <summary>
-    /// Writes the model-space entities as a DXF file whatever the version asked for.
+    /// The stand-in writes no DWG: saving writes the same DXF as DxfOut.
     /// </summary>
     public void SaveAs(string fileName, DwgVersion version)
+    {
+      DxfOut(fileName, 16, version);
+    }
+
+    /// <summary>
+    /// Writes the model-space entities as a DXF file whatever the version and precision asked for.
+    /// </summary>
+    public void DxfOut(string fileName, int precision, DwgVersion version)
     {
       using (StreamWriter w = new StreamWriter(fileName))
       {
