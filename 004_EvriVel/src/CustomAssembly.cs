@@ -129,9 +129,11 @@ public abstract class CustomQuabeLiaAcadAppExt : IExtensionApplication
 
             CheckVersionAndShowConflict();
 
-            // This assumes there is an active document; with none open, the null access is caught
-            // below, shown, and rethrown, so the load fails.
-            Application.DocumentManager.MdiActiveDocument.Editor.WriteMessage(Environment.NewLine + string.Format(EvriVel.Properties.Strings.DOTNET_assembly_XXX_loaded, asmFile) + " - Version " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString() + Environment.NewLine);
+            // The load message is written to the active document when one is open; with none open,
+            // it is skipped.
+            Document activeDoc = Application.DocumentManager.MdiActiveDocument;
+            if (activeDoc != null)
+                activeDoc.Editor.WriteMessage(Environment.NewLine + string.Format(EvriVel.Properties.Strings.DOTNET_assembly_XXX_loaded, asmFile) + " - Version " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString() + Environment.NewLine);
 
             try
             {
@@ -242,7 +244,8 @@ public abstract class CustomQuabeLiaAcadAppExt : IExtensionApplication
                             _CommandList = _CommandList + ", " + _IterateCommand;
                         }
                     }
-                    Application.DocumentManager.MdiActiveDocument.Editor.WriteMessage(EvriVel.Properties.Strings.AvailableCommands + ": " + _CommandList + Environment.NewLine);
+                    if (activeDoc != null)
+                        activeDoc.Editor.WriteMessage(EvriVel.Properties.Strings.AvailableCommands + ": " + _CommandList + Environment.NewLine);
                 }
             }
         }
