@@ -441,9 +441,8 @@ namespace uTyp16_15
 		//------------------------------------------------------------------------------
 		public override bool IsResponsibleFor(string PartNo)
 		{	
-		  // Substring(4, 1) runs before the prefix test. Any PartNo shorter than five characters
-		  // throws ArgumentOutOfRangeException, and null throws as well.
-		  string LTyp = PartNo.Substring(4, 1);
+		  // A PartNo shorter than five characters is not matched; null throws.
+		  string LTyp = PartNo.Length >= 5 ? PartNo.Substring(4, 1) : "";
 
 		  return ((PartNo.StartsWith("16")) && (LTyp == "1" || LTyp =="5" )   ) ;
 		}

@@ -18,9 +18,9 @@ namespace uTyp79_17
         {
             public override bool IsResponsibleFor(string PartNo)
             {
-                string s = PartNo.Substring(4, 2);
+                string s = PartNo.Length >= 6 ? PartNo.Substring(4, 2) : "";
                 // Characters 4 and 5 select "17", "27", "37", "47", "57" or "67". A number shorter
-                // than six characters throws before the prefix test.
+                // than six characters is not matched.
                 return PartNo.StartsWith("79") && ((s == "17") || (s == "27")|| (s == "37")|| (s == "47")|| (s == "57")|| (s == "67"));
             }
 

@@ -19,8 +19,8 @@ namespace uTyp79_19
             public override bool IsResponsibleFor(string PartNo)
             {
                 // Characters 4 and 5 select "19", "29", "59" or "69". A number shorter than six
-                // characters throws before the prefix test.
-                string s = PartNo.Substring(4, 2);
+                // characters is not matched.
+                string s = PartNo.Length >= 6 ? PartNo.Substring(4, 2) : "";
                 return PartNo.StartsWith("79") && ((s == "19") || (s == "29")|| (s == "59")|| (s == "69"));
             }
 

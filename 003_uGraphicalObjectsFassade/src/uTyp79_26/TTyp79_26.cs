@@ -17,10 +17,9 @@ namespace uTyp79_26
         {
             public override bool IsResponsibleFor(string PartNo)
             {
-                // Substring runs before StartsWith, so a part number shorter than six characters
-                // throws ArgumentOutOfRangeException instead of returning false. Characters 4 and
-                // 5 must read "26" or "76".
-                string s = PartNo.Substring(4, 2);
+                // A part number shorter than six characters is not matched. Characters 4 and 5
+                // must read "26" or "76".
+                string s = PartNo.Length >= 6 ? PartNo.Substring(4, 2) : "";
                 return PartNo.StartsWith("79") && ((s == "26") || (s == "76"));
             }
 
