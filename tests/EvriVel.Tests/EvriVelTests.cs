@@ -161,6 +161,15 @@ namespace EvriVel.Tests
       }
     }
 
+    [Fact]
+    public void ThePlugInLoadsWithNoDrawingOpen()
+    {
+      while (Application.DocumentManager.MdiActiveDocument != null)
+        Application.DocumentManager.MdiActiveDocument.CloseAndDiscard();
+
+      ((Autodesk.AutoCAD.Runtime.IExtensionApplication)new QuabeLiaAcadAppExt()).Initialize();
+    }
+
     class Close : IEqualityComparer<double>
     {
       public bool Equals(double a, double b) { return Math.Abs(a - b) < 1e-6; }
