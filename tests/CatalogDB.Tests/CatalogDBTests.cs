@@ -7,7 +7,7 @@ using Xunit;
 namespace CatalogDB.Tests
 {
     /// <summary>
-    /// Reads the catalog database that the build makes from 001_CatalogDB/database/DRALAVIK2DCATALOG2020.sql
+    /// Reads the catalog database that the build makes from CatalogDB/database/DRALAVIK2DCATALOG2020.sql
     /// (test product group 99, dimension table Typ99, beam 'U 100').
     /// </summary>
     public class CatalogDBTests

@@ -1,6 +1,6 @@
 /*
   Catalog database DRALAVIK2DCATALOG2020 (Firebird 3, dialect 3).
-  The build (001_CatalogDB/Database.targets) runs this script with isql-fb after a
+  The build (CatalogDB/Database.targets) runs this script with isql-fb after a
   CREATE DATABASE line of its own, so the script holds no CREATE DATABASE.
 
   Layout:
