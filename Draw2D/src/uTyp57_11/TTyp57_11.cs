@@ -119,7 +119,7 @@ namespace uTyp57_11
     {
       #region IPartCreator
       /// <summary>
-      /// The span from DimensionСode through DimensionConstructionFormCode must read "11". The
+      /// The span from DimensionCode through DimensionConstructionFormCode must read "11". The
       /// length check keeps Substring in range.
       /// </summary>
       public override bool IsResponsibleFor(string PartNo)
@@ -128,7 +128,7 @@ namespace uTyp57_11
           return false;
         else
           return PartNo.StartsWith("57")
-            && PartNo.Substring((int)EnumPositions.DimensionСode, (int)EnumPositions.DimensionConstructionFormCode + 1 - (int)EnumPositions.DimensionСode) == "11";
+            && PartNo.Substring((int)EnumPositions.DimensionCode, (int)EnumPositions.DimensionConstructionFormCode + 1 - (int)EnumPositions.DimensionCode) == "11";
       }
 
       public IPart Create(IPartFactory PartFactory, ICreateParameter Parameter)

@@ -120,7 +120,7 @@ namespace uTyp57_12
     {
       #region IPartCreator
       /// <summary>
-      /// The characters from DimensionСode through DimensionConstructionFormCode must read "12", so
+      /// The characters from DimensionCode through DimensionConstructionFormCode must read "12", so
       /// the match needs that span to be exactly two characters. The length check keeps Substring
       /// in range.
       /// </summary>
@@ -130,7 +130,7 @@ namespace uTyp57_12
           return false;
         else
           return PartNo.StartsWith("57")
-            && PartNo.Substring((int)EnumPositions.DimensionСode, (int)EnumPositions.DimensionConstructionFormCode + 1 - (int)EnumPositions.DimensionСode) == "12";
+            && PartNo.Substring((int)EnumPositions.DimensionCode, (int)EnumPositions.DimensionConstructionFormCode + 1 - (int)EnumPositions.DimensionCode) == "12";
       }
 
       public IPart Create(IPartFactory PartFactory, ICreateParameter Parameter)
