@@ -124,23 +124,20 @@ namespace Draw2D
                      select e).Count();
 
 
+        int AllPartsIndex = 0;
         int GroupIndex = 0;
-        int ProductIndex = 0;
 
         foreach (var group in exports)
         {
           if (progessArgs.Cancel) break;
-          // This counter holds the group position, passed as ProgressGroups' Index.
-          ProductIndex++;
-          int key = group.Key;
-          ProgressGroups?.Invoke(exports.Count, ProductIndex, key);
-          int ProductIIndex = 0;
+          GroupIndex++;
+          ProgressGroups?.Invoke(exports.Count, GroupIndex, group.Key);
+          int ProductIndex = 0;
           foreach (var product in group.Value)
           {
             if (progessArgs.Cancel) break;
-            ProductIIndex++;
-            string value = product.Key;
-            ProgressProducts?.Invoke(group.Value.Count, ProductIIndex, value);
+            ProductIndex++;
+            ProgressProducts?.Invoke(group.Value.Count, ProductIndex, product.Key);
             int PartIndex = 0;
             foreach (var part in product.Value)
             {
@@ -148,9 +145,9 @@ namespace Draw2D
 
               PartIndex++;
               // This is the running part count across all groups, matching Count above.
-              GroupIndex++;
+              AllPartsIndex++;
               ProgressParts?.Invoke(product.Value.Count, PartIndex, part.PartNumber);
-              ProgressAllParts?.Invoke(Count, GroupIndex, part.PartNumber, progessArgs);
+              ProgressAllParts?.Invoke(Count, AllPartsIndex, part.PartNumber, progessArgs);
               CreateParameter cp = new CreateParameter() { TypeNo = part.PartNumber, Angle = configuration.Angle };
               
               if (1 < part.Features.Count)
