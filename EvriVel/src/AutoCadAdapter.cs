@@ -357,7 +357,7 @@ namespace EvriVel
       {
         annotation.SetDatabaseDefaults();
         annotation.Location = new Autodesk.AutoCAD.Geometry.Point3d(EndPoint.x, EndPoint.y, 0);
-        annotation.Contents = (string)LeadText;
+        annotation.Contents = LeadText;
         // Leader text height is fixed at 10 and, unlike Text, does not follow Scale.
         annotation.TextHeight = 10;
         annotation.TextStyleId = modelSpace.DB.Textstyle;
@@ -407,7 +407,7 @@ namespace EvriVel
       {
         text.SetDatabaseDefaults();
         text.Location = new Autodesk.AutoCAD.Geometry.Point3d(Position.x, Position.y, 0);
-        text.Contents = (string)Text;
+        text.Contents = Text;
         // The height is taken as given and is not multiplied by Scale; the alignment argument is
         // not used.
         text.TextHeight = Height;

@@ -63,11 +63,11 @@ namespace uGraphicalObjectsFassade
             Point2D pt3;
             Point2D pt4 = new Point2D();
 
-            // These are casts, not copies, so pt1 and pt3 are the stored edge points themselves.
-            pt1 = (Point2D)fEdge1;
+            // pt1 and pt3 are the stored edges themselves, not copies.
+            pt1 = fEdge1;
             pt2.x = fEdge1.x;
             pt2.y = fEdge2.y;
-            pt3 = (Point2D)fEdge2;
+            pt3 = fEdge2;
             pt4.x = fEdge2.x;
             pt4.y = fEdge1.y;
 
@@ -80,10 +80,10 @@ namespace uGraphicalObjectsFassade
 
             // pt2 and pt4 are reused for the mirror corners; this works only because the first
             // four lines have already been sent.
-            pt1 = (Point2D)fMirrorEdge1;
+            pt1 = fMirrorEdge1;
             pt2.x = fMirrorEdge1.x;
             pt2.y = fMirrorEdge2.y;
-            pt3 = (Point2D)fMirrorEdge2;
+            pt3 = fMirrorEdge2;
             pt4.x = fMirrorEdge2.x;
             pt4.y = fMirrorEdge1.y;
 

@@ -59,23 +59,23 @@ namespace uTyp12
 		fE_Block0 = Dims['E'].AsFloat;
 		InternalSetBlockPos(Parameter1);
 	
-		fS1 = (double)Dims["S1"].AsFloat;
-		fS2 = (double)Dims["S2"].AsFloat;
-		fB  = (double)Dims['B'].AsFloat;
-		fW1 = (double)Dims["W1"].AsFloat;
-		fW2 = (double)Dims["W2"].AsFloat;
-		fQ  = (double)Dims['Q'].AsFloat;
-		fR1 = (double)Dims["R1"].AsFloat;
-		fR2 = (double)Dims["R2"].AsFloat;
-		fR3 = (double)Dims["R3"].AsFloat;
-		fL  = (double)Dims['L'].AsFloat;
-		fD  = (double)Dims['D'].AsFloat;
-		fDx = (double)Dims["Dx"].AsFloat;
-		fN  = (double)Dims['N'].AsFloat;
-		fP  = (double)Dims['P'].AsFloat;
-		fGewM = (double)Dims["GewM"].AsFloat;
-		fH  = (double)Dims['H'].AsFloat;
-		fAlpha = (double)Dims["Alpha"].AsFloat;
+		fS1 = Dims["S1"].AsFloat;
+		fS2 = Dims["S2"].AsFloat;
+		fB  = Dims['B'].AsFloat;
+		fW1 = Dims["W1"].AsFloat;
+		fW2 = Dims["W2"].AsFloat;
+		fQ  = Dims['Q'].AsFloat;
+		fR1 = Dims["R1"].AsFloat;
+		fR2 = Dims["R2"].AsFloat;
+		fR3 = Dims["R3"].AsFloat;
+		fL  = Dims['L'].AsFloat;
+		fD  = Dims['D'].AsFloat;
+		fDx = Dims["Dx"].AsFloat;
+		fN  = Dims['N'].AsFloat;
+		fP  = Dims['P'].AsFloat;
+		fGewM = Dims["GewM"].AsFloat;
+		fH  = Dims['H'].AsFloat;
+		fAlpha = Dims["Alpha"].AsFloat;
 	}
 	//----------------------------------------------------------------------------
 	// Konstruieren der Bauteile als Punktelisten

@@ -55,16 +55,16 @@ namespace uTyp16_15
 		fE_Block0 = Dims['E'].AsFloat;
 		InternalSetBlockPos(Parameter1);
 		
-		fA1 = (double)Dims["A1"].AsFloat;
-		fB1 = (double)Dims["B1"].AsFloat;
-		fC  = (double)Dims['C'].AsFloat;
-		fD  = (double)Dims['D'].AsFloat;
-		fF  = (double)Dims['F'].AsFloat;
-		fK  = (double)Dims['K'].AsFloat;
-		fT  = (double)Dims['T'].AsFloat;
-		fU_S  = (double)Dims["U_S"].AsFloat;
-		fU_T  = (double)Dims["U_T"].AsFloat;
-		fGewicht  = (double)Dims["Gewicht"].AsFloat;
+		fA1 = Dims["A1"].AsFloat;
+		fB1 = Dims["B1"].AsFloat;
+		fC  = Dims['C'].AsFloat;
+		fD  = Dims['D'].AsFloat;
+		fF  = Dims['F'].AsFloat;
+		fK  = Dims['K'].AsFloat;
+		fT  = Dims['T'].AsFloat;
+		fU_S  = Dims["U_S"].AsFloat;
+		fU_T  = Dims["U_T"].AsFloat;
+		fGewicht  = Dims["Gewicht"].AsFloat;
 		
 		
   }

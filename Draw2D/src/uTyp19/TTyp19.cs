@@ -159,7 +159,7 @@ namespace uTyp19
 			AddMarkPoint (Pa , P12a, "p325");
 			AddMarkPoint (Pa , P12b, "p326");
 			//-----------------------    Schraubverbindung
-			if ((Interface2D.Views)viewMode == Interface2D.Views.Front) // Katalog-Ansicht
+			if (viewMode == Interface2D.Views.Front) // Katalog-Ansicht
 			{
 				P2.x = P1.x;
 				P2.y = -E + U;

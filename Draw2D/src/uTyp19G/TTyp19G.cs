@@ -259,7 +259,7 @@ namespace uTyp19G
 			AddMarkPoint (au , al, "p341");
 			AddMarkPoint (au , aj, "p342");
 			AddMarkPoint (au , ak, "p343");
-			if ((Interface2D.Views)viewMode == Interface2D.Views.Front) // Katalog-Ansicht
+			if (viewMode == Interface2D.Views.Front) // Katalog-Ansicht
 			{
 				f.x = G1.x;
 				f.y = G1.y - E ;

@@ -102,8 +102,8 @@ namespace uTyp41_3
 			p1.x = fRA * (System.Math.Cos(calcUnit.calcUnit.Rad(180.0) - fa1));
 			p1.y = fRA * (Math.Sin(calcUnit.calcUnit.Rad(180.0) - fa1));
 
-			p6.x = (double)p1.x;
-			p6.y = (double)p1.y;
+			p6.x = p1.x;
+			p6.y = p1.y;
 
 			p2.x = fRA * (Math.Cos(calcUnit.calcUnit.Rad(180.0) - fa2));
 			p2.y = fRA * (Math.Sin(calcUnit.calcUnit.Rad(180.0) - fa2));

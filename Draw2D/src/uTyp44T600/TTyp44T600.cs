@@ -398,12 +398,12 @@ namespace uTyp44T600
 				SetLayerColorLineTyp(LineTypes.FOR_PARTLINES);
 
 				// die auszuspiegelnden Linien und Bögen zeichnen
-				this.AddMirrorXLine(p2, p3,(double)p0.x) ;
-				this.AddMirrorXLine(p4, p5,(double)p0.x) ;
+				this.AddMirrorXLine(p2, p3,p0.x) ;
+				this.AddMirrorXLine(p4, p5,p0.x) ;
 				// The db2 circle is centred on the axis, so it is added once, with two thirds of
 				// db2 as radius.
-				this.AddCircle( pM2,(double)fdb2 * faktorZweiDrittel );
-				this.AddMirrorXLine(p6, p7,(double)p0.x) ;
+				this.AddCircle( pM2,fdb2 * faktorZweiDrittel );
+				this.AddMirrorXLine(p6, p7,p0.x) ;
 							
 				// The db3 circle is drawn only when its top rises above p4. If calcUnit failed, a
 				// full circle replaces the arc through p23, p24 and p25.
@@ -420,20 +420,20 @@ namespace uTyp44T600
 					}
 				}
 				
-				this.AddMirrorXLine(p8, p9,(double)p0.x) ;
-				this.AddMirrorXLine(p9, p10,(double)p0.x) ;
-				this.AddMirrorXLine(p10, p11,(double)p0.x) ;
-				this.AddMirrorXLine(p11, p8,(double)p0.x) ;
-				this.AddMirrorXLine(p12, p13,(double)p0.x) ;
-				this.AddMirrorXLine(p14, p15,(double)p0.x) ;
-				this.AddMirrorXLine(p15, p16,(double)p0.x) ;
-				this.AddMirrorXLine(p16, p20,(double)p0.x) ;
-				this.AddMirrorXLine(p20, p21,(double)p0.x) ;
-				this.AddMirrorXLine(p26, p27,(double)p0.x) ;
-				this.AddMirrorXLine(p27, p28,(double)p0.x) ;
-				this.AddMirrorXLine(p28, p29,(double)p0.x) ;
-				this.AddMirrorXLine(p30, p31,(double)p0.x) ;
-				this.AddMirrorXLine(p31, p32,(double)p0.x) ;
+				this.AddMirrorXLine(p8, p9,p0.x) ;
+				this.AddMirrorXLine(p9, p10,p0.x) ;
+				this.AddMirrorXLine(p10, p11,p0.x) ;
+				this.AddMirrorXLine(p11, p8,p0.x) ;
+				this.AddMirrorXLine(p12, p13,p0.x) ;
+				this.AddMirrorXLine(p14, p15,p0.x) ;
+				this.AddMirrorXLine(p15, p16,p0.x) ;
+				this.AddMirrorXLine(p16, p20,p0.x) ;
+				this.AddMirrorXLine(p20, p21,p0.x) ;
+				this.AddMirrorXLine(p26, p27,p0.x) ;
+				this.AddMirrorXLine(p27, p28,p0.x) ;
+				this.AddMirrorXLine(p28, p29,p0.x) ;
+				this.AddMirrorXLine(p30, p31,p0.x) ;
+				this.AddMirrorXLine(p31, p32,p0.x) ;
 
 				SetLayerColorLineTyp(LineTypes.FOR_CENTERLINES);
 
@@ -588,31 +588,31 @@ namespace uTyp44T600
 				// die auszuspiegelnden Linien und Bögen zeichnen
 				this.AddArc3Points( p18,p17,p4 ) ;
 
-				this.AddMirrorXLine(p2, p3,(double)p0.x) ;
-				this.AddMirrorXLine(p3, p4,(double)p0.x) ;
-				this.AddMirrorXLine(p5, p6,(double)p0.x) ;
-				this.AddMirrorXLine(p7, p8,(double)p0.x) ;
+				this.AddMirrorXLine(p2, p3,p0.x) ;
+				this.AddMirrorXLine(p3, p4,p0.x) ;
+				this.AddMirrorXLine(p5, p6,p0.x) ;
+				this.AddMirrorXLine(p7, p8,p0.x) ;
 				// Angles are in radians. π to 1.5π is one quarter of the circle about p1, and
 				// mirroring adds the opposite quarter.
-				this.AddMirrorXArc( p1, (double)fDA / 2.0, Math.PI, Math.PI * 1.5, (double)p0.x) ;
-				this.AddMirrorXArc( p1, (double)fDA / 2.0 + fT4 * faktorHalb, Math.PI, Math.PI * 1.5, (double)p0.x) ;
-				this.AddMirrorXLine(p7, p9,(double)p0.x) ;
-				this.AddMirrorXLine(p9, p10,(double)p0.x) ;
-				this.AddMirrorXLine(p11, p12,(double)p0.x) ;
-				this.AddMirrorXLine(p12, p13,(double)p0.x) ;
-				this.AddMirrorXLine(p26, p27,(double)p0.x) ;
-				this.AddMirrorXLine(p27, p28,(double)p0.x) ;
-				this.AddMirrorXLine(p28, p29,(double)p0.x) ;
-				this.AddMirrorXCircle( p30,(double)fdb4/2.0, (double)p0.x ) ;
-				this.AddMirrorXLine(p31, p32,(double)p0.x) ;
-				this.AddMirrorXLine(p32, p33,(double)p0.x) ;
-				this.AddMirrorXLine(p33, p34,(double)p0.x) ;
-				this.AddMirrorXLine(p34, p31,(double)p0.x) ;
-				this.AddMirrorXLine(p35, p36,(double)p0.x) ;
-				this.AddMirrorXLine(p36, p37,(double)p0.x) ;
-				this.AddMirrorXLine(p37, p38,(double)p0.x) ;
-				this.AddMirrorXLine(p38, p35,(double)p0.x) ;
-				this.AddMirrorXCircle( p39,(double)fdb4/2.0, (double)p0.x ) ;
+				this.AddMirrorXArc( p1, fDA / 2.0, Math.PI, Math.PI * 1.5, p0.x) ;
+				this.AddMirrorXArc( p1, fDA / 2.0 + fT4 * faktorHalb, Math.PI, Math.PI * 1.5, p0.x) ;
+				this.AddMirrorXLine(p7, p9,p0.x) ;
+				this.AddMirrorXLine(p9, p10,p0.x) ;
+				this.AddMirrorXLine(p11, p12,p0.x) ;
+				this.AddMirrorXLine(p12, p13,p0.x) ;
+				this.AddMirrorXLine(p26, p27,p0.x) ;
+				this.AddMirrorXLine(p27, p28,p0.x) ;
+				this.AddMirrorXLine(p28, p29,p0.x) ;
+				this.AddMirrorXCircle( p30,fdb4/2.0, p0.x ) ;
+				this.AddMirrorXLine(p31, p32,p0.x) ;
+				this.AddMirrorXLine(p32, p33,p0.x) ;
+				this.AddMirrorXLine(p33, p34,p0.x) ;
+				this.AddMirrorXLine(p34, p31,p0.x) ;
+				this.AddMirrorXLine(p35, p36,p0.x) ;
+				this.AddMirrorXLine(p36, p37,p0.x) ;
+				this.AddMirrorXLine(p37, p38,p0.x) ;
+				this.AddMirrorXLine(p38, p35,p0.x) ;
+				this.AddMirrorXCircle( p39,fdb4/2.0, p0.x ) ;
 
 				SetLayerColorLineTyp(LineTypes.FOR_CENTERLINES);
 

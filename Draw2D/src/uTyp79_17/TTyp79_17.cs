@@ -164,7 +164,7 @@ namespace uTyp79_17
                 
                 double temp1 = Zapfenposition - apos;
                 // For example, temp1 = 300, Typ61.B = 40 and Typ61.X = 10 give temp2 = 270.
-                double temp2 = (double)(System.Math.Abs(temp1) + (-nTyp61.B) + nTyp61.X);
+                double temp2 = System.Math.Abs(temp1) + (-nTyp61.B) + nTyp61.X;
 
 
                 nTyp65 = (uIntTyp65.ITyp65)this.fPartFactory.CreatePart(new CreateParameter(){TypeNo=Dims["Typ65"].AsString, View=this.viewMode, Position=this.Origin, Parameter1 = temp2});

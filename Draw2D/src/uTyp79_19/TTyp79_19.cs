@@ -160,7 +160,7 @@ namespace uTyp79_19
                 // This is the Typ65 parameter. With Zapfenposition = 240 and apos = -150, temp1 is
                 // 390. Adding Typ21.X = 20, Typ61.B = 40 and Typ61.X = 10 gives temp2 = 380.
                 // Math.Abs makes the result the same whichever point lies higher.
-                double temp2 = (double)(System.Math.Abs(temp1) + nTyp21.X - nTyp61.B + nTyp61.X);
+                double temp2 = System.Math.Abs(temp1) + nTyp21.X - nTyp61.B + nTyp61.X;
                 
                 nTyp65 = (uIntTyp65.ITyp65)this.fPartFactory.CreatePart(new CreateParameter(){TypeNo=Dims["Typ65"].AsString, View=this.viewMode, Position=this.Origin, Parameter1 = temp2});
 
