@@ -365,8 +365,7 @@ namespace CatalogUI
 
                     // The product and group of the first part name the whole list.
                     Product.Products currentProduct = CatalogUI.Product.FromTag(list[0].ProductTag);
-                    string currently = CatalogUI.Product.ToString(currentProduct);
-                    productsDict.Add(currently, list);
+                    productsDict.Add(CatalogUI.Product.ToString(currentProduct), list);
                     productGroup.Add(CatalogUI.Product.GroupOf(currentProduct), productsDict);
 
                     break;

@@ -27,13 +27,11 @@ namespace uTyp57_12
     {
       List<Point2D> p;
       Point2D dynamicPoint;
-      double r3Z;
 
       base.GenerateElements();
 
       p = CreatePoints(41);
 
-      r3Z = fr3;
       dynamicPoint = new Point2D();
       dynamicPoint.x = 0 + 0;
       dynamicPoint.y = 0 + fH / 2d;
@@ -47,7 +45,7 @@ namespace uTyp57_12
         p[2].y = p[1].y + fB;
         // The top edge stops r2 short of the wall, so the wall lies at p1.x + r3. For H = 40, r3 =
         // 10 and r2 = 4: p3.x = -14 and the wall is at x = -10.
-        p[3].x = p[2].x + r3Z - fr2;
+        p[3].x = p[2].x + fr3 - fr2;
         p[3].y = p[2].y;
         p[4].x = p[3].x + fr2;
         p[4].y = p[3].y - fr2;

@@ -400,9 +400,7 @@ namespace uTyp78
         if (!this.IsResponsibleFor(Parameter.TypeNo))
           return null;
 
-        var II = new TTyp78(PartFactory, Parameter);
-
-        return II;
+        return new TTyp78(PartFactory, Parameter);
       }
     }
 

@@ -267,9 +267,7 @@ namespace uTyp79_11
         if (!this.IsResponsibleFor(Parameter.TypeNo))
           return null;
 
-        var II = new TTyp79_11(PartFactory, Parameter);
-
-        return II;
+        return new TTyp79_11(PartFactory, Parameter);
       }
     }
 
