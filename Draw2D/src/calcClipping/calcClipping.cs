@@ -80,7 +80,7 @@ namespace calcClipping
 			while (true)
 			{ 
                 // Both inside: the current segment is the visible part.
-                if ((Outcode0 | Outcode1) == 0)
+                if ((Outcode0 | Outcode1) == INSIDE)
                 { // logisches ODER von Outcode0 und Outcode1
 					accept = true; 
 					break; 
@@ -101,25 +101,25 @@ namespace calcClipping
 
 					// Now find the intersection point;
 					// use formulas y = y0 + slope * (x - x0), x = x0 + (1/slope)*(y - y0) 
-					if((code & 8) != 0)
+					if((code & TOP) != 0)
 					{
 						// point is above the clip rectangle
 						clippedPnt.x = lineHelper.P0.x + (lineHelper.P1.x - lineHelper.P0.x) * (clip.TopLeft.y - lineHelper.P0.y)/(lineHelper.P1.y - lineHelper.P0.y);
 					    clippedPnt.y = clip.TopLeft.y; 
 					} 
-                    else if ((code & 4) != 0)
+                    else if ((code & BOTTOM) != 0)
                     {
                         // point is below the clip rectangle
 						clippedPnt.x = lineHelper.P0.x + (lineHelper.P1.x - lineHelper.P0.x) * (clip.BottomRight.y - lineHelper.P0.y)/(lineHelper.P1.y - lineHelper.P0.y);
 						clippedPnt.y = clip.BottomRight.y; 
 					}
-                    else if ((code & 2) != 0)
+                    else if ((code & RIGHT) != 0)
                     {
                         // point is to the right of the clip rectangle
 					    clippedPnt.y = lineHelper.P0.y + (lineHelper.P1.y - lineHelper.P0.y) * (clip.BottomRight.x - lineHelper.P0.x)/(lineHelper.P1.x - lineHelper.P0.x); 
 					    clippedPnt.x = clip.BottomRight.x; 
 					}
-                    else if ((code & 1) != 0)
+                    else if ((code & LEFT) != 0)
                     {
                         // westen wird abgeschnitten
 						clippedPnt.y = lineHelper.P0.y + (lineHelper.P1.y - lineHelper.P0.y) * (clip.TopLeft.x - lineHelper.P0.x)/(lineHelper.P1.x - lineHelper.P0.x); 

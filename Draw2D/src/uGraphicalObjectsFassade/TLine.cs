@@ -85,7 +85,7 @@ namespace uGraphicalObjectsFassade
 			{
 				// A valid value of 3 means both L1 and L2 hold surviving pieces, so this line is
 				// replaced by two new ones.
-				if (3 == intersectionPoints.valid)
+				if (calcClipping.calcClipping.AVAILABLE_L1L2 == intersectionPoints.valid)
 				{
 					// The original line became two, creating a new Line !
 					// We have to return the new pair and to update the current line
@@ -99,12 +99,12 @@ namespace uGraphicalObjectsFassade
 				{
 					// A valid value of 1 or 2 means a single piece survives, held in L1 or L2;
 					// this line is shortened in place and null is returned.
-					if (1 == intersectionPoints.valid)
+					if (calcClipping.calcClipping.AVAILABLE_L1 == intersectionPoints.valid)
 					{
 						fStartPt = intersectionPoints.L1.P0;
 						fEndPt = intersectionPoints.L1.P1;
 					}
-					if (2 == intersectionPoints.valid)
+					if (calcClipping.calcClipping.AVAILABLE_L2 == intersectionPoints.valid)
 					{
 						fStartPt = intersectionPoints.L2.P0;
 						fEndPt = intersectionPoints.L2.P1;

@@ -99,7 +99,7 @@ namespace uGraphicalObjectsFassade
 			// Lets check the drawing of this line ...
 			if (calcClipping.calcClipping.LineClipOutside(new uTypes.TLine(fStartPt, fEndPt), region, ref intersectionPoints))
 			{
-				if (3 == intersectionPoints.valid)
+				if (calcClipping.calcClipping.AVAILABLE_L1L2 == intersectionPoints.valid)
 				{
 					// The original line became two, creating a new Line !
 					// We have to return the new pair and to update the current line
@@ -110,12 +110,12 @@ namespace uGraphicalObjectsFassade
 				}
 				else
 				{
-					if (1 == intersectionPoints.valid)
+					if (calcClipping.calcClipping.AVAILABLE_L1 == intersectionPoints.valid)
 					{
 						fStartPt = intersectionPoints.L1.P0;
 						fEndPt = intersectionPoints.L1.P1;
 					}
-					if (2 == intersectionPoints.valid)
+					if (calcClipping.calcClipping.AVAILABLE_L2 == intersectionPoints.valid)
 					{
 						fStartPt = intersectionPoints.L2.P0;
 						fEndPt = intersectionPoints.L2.P1;
@@ -139,7 +139,7 @@ namespace uGraphicalObjectsFassade
 			// Lets check the drawing of this line ...
 			if (calcClipping.calcClipping.LineClipOutside(new uTypes.TLine(fMirrorStartPt, fMirrorEndPt), region, ref intersectionPoints))
 			{
-				if (3 == intersectionPoints.valid)
+				if (calcClipping.calcClipping.AVAILABLE_L1L2 == intersectionPoints.valid)
 				{
 					// The original line became two, creating a new Line !
 					// We have to return the new pair and to update the current line
@@ -160,12 +160,12 @@ namespace uGraphicalObjectsFassade
 				{
 					// Only the mirror is shortened in place; if no collection exists yet, the
 					// return stays null and this object keeps both lines.
-					if (1 == intersectionPoints.valid)
+					if (calcClipping.calcClipping.AVAILABLE_L1 == intersectionPoints.valid)
 					{
 						fMirrorStartPt = intersectionPoints.L1.P0;
 						fMirrorEndPt = intersectionPoints.L1.P1;
 					}
-					if (2 == intersectionPoints.valid)
+					if (calcClipping.calcClipping.AVAILABLE_L2 == intersectionPoints.valid)
 					{
 						fMirrorStartPt = intersectionPoints.L2.P0;
 						fMirrorEndPt = intersectionPoints.L2.P1;

@@ -94,8 +94,8 @@ namespace uTyp41_3
 			p15 = Points[15];
 
 			// Converts in place: afterwards fa1, fa2 and the a1, a2 properties hold radians.
-			fa1 *= Math.PI / 180.0;
-			fa2 *= Math.PI / 180.0;
+			fa1 = calcUnit.calcUnit.Rad(fa1);
+			fa2 = calcUnit.calcUnit.Rad(fa2);
 
 			// p1 lies on radius RA at angle 180° - a1. Example RA = 50, a1 = 30°: p1 = (-43.3,
 			// 25).

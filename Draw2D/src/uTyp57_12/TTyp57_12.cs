@@ -35,7 +35,7 @@ namespace uTyp57_12
       dynamicPoint = new Point2D();
       dynamicPoint.x = 0 + 0;
       dynamicPoint.y = 0 + fH / 2d;
-      if (viewMode == 0)
+      if (viewMode == Interface2D.Views.Front)
       {
         p[0].x = 0;
         p[0].y = 0;

@@ -36,7 +36,7 @@ namespace uTyp58_1
       dynamicPoint.x = 0 + 0;
       // Reference point for all mark points: on the axis at half of fL.
       dynamicPoint.y = 0 + fL / 2d;
-      if (viewMode == 0)
+      if (viewMode == Interface2D.Views.Front)
       {
         p[0].x = 0 - fA / 2d;
         p[0].y = 0;
