@@ -188,9 +188,9 @@ namespace CatalogUI
         /// Inverse of the LineType reader. The numbers are persisted, so changing them changes how
         /// existing user settings are read back.
         /// </summary>
-        internal int LineTypeToInt(LineType color)
+        internal int LineTypeToInt(LineType lineType)
         {
-            switch (color)
+            switch (lineType)
             {
                 case LineType.Solid: return 0;
                 case LineType.Dash: return 1;

@@ -149,17 +149,17 @@ public abstract class CustomQuabeLiaAcadAppExt : IExtensionApplication
 
                     // Matching uses only the simple name, compared case-insensitively, so any
                     // version or public key token in the request is ignored.
-                    AssemblyName asssemblyName = new AssemblyName(e.Name);
+                    AssemblyName requestedName = new AssemblyName(e.Name);
 
                     foreach (string assemblyName in assemblyNames)
                     {
-                        if (assemblyName.ToUpper() == asssemblyName.Name.ToUpper())
+                        if (assemblyName.ToUpper() == requestedName.Name.ToUpper())
                         {
-                            FileInfo assemblyDir = new FileInfo(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
+                            FileInfo thisAssemblyFile = new FileInfo(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
                             // Shared libraries are looked up in a "shared" folder beside this
                             // assembly's parent folder, for example ...\Plugin\bin\EvriVel.dll
                             // leads to ...\Plugin\shared\Draw2D.dll.
-                            FileInfo assemblyFile = new FileInfo(Path.Combine(assemblyDir.Directory.Parent.FullName, "shared", asssemblyName.Name +  ".dll"));
+                            FileInfo assemblyFile = new FileInfo(Path.Combine(thisAssemblyFile.Directory.Parent.FullName, "shared", requestedName.Name +  ".dll"));
                             if (assemblyFile.Exists)
                             {
                                 // Returning null for unlisted or absent names lets other resolve

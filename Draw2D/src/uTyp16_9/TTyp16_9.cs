@@ -165,8 +165,8 @@ namespace uTyp16_9
 			{
 				pMVf[i].x = pLeftPart.x + i * fN;
 				pMVf[i].y = pLeftPart.y;
-				ITyp16_15 pMutter =  (ITyp16_15)fPartFactory.CreatePart(new CreateParameter() { TypeNo = sTypeNo1, View = viewMode, Position = pMVf[i], Parameter1 = fBlockPos, Parent = fTypeNo });
-				fElements.Add((IDraw)pMutter);
+				ITyp16_15 tEinzelFuehrung =  (ITyp16_15)fPartFactory.CreatePart(new CreateParameter() { TypeNo = sTypeNo1, View = viewMode, Position = pMVf[i], Parameter1 = fBlockPos, Parent = fTypeNo });
+				fElements.Add((IDraw)tEinzelFuehrung);
 			}
 			// The plate reaches L/2 beyond the outer guide centres on both sides and is S deep.
 			pp9.x = pLeftPart.x - fL / 2 ;
