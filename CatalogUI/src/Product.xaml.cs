@@ -354,7 +354,7 @@ namespace CatalogUI
             case Products.Type_25: name = "Typ25.PNG"; break;
             case Products.Type_26: name = "Typ26.PNG"; break;
             case Products.Type_27: name = "Typ27.PNG"; break;
-            case Products.Type_20_9__: name = "Typ27_19.PNG"; break;
+            case Products.Type_20_9__: name = "Typ20_9.PNG"; break;
             case Products.Type_28: name = "Typ28.PNG"; break;
             case Products.Type_29__1_: name = "Typ29_1.PNG"; break;
             case Products.Type_29__2_: name = "Typ29_2.PNG"; break;
