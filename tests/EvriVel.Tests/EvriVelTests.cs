@@ -72,22 +72,22 @@ namespace EvriVel.Tests
       return entities;
     }
 
-    static IPartEntry CatalogPart()
+    static IPartEntry CatalogPart(int tag = ProductTag, string partNumber = PartNumber)
     {
-      return new DataSourceProvider().GetPartEntries(ProductTag, Catalogs.All, Nuclear.All).Single(p => p.PartNumber == PartNumber);
+      return new DataSourceProvider().GetPartEntries(tag, Catalogs.All, Nuclear.All).Single(p => p.PartNumber == partNumber);
     }
 
     /// <summary>
     /// Draws the part in a new drawing at the point typed for the pick, and reads the drawing back.
     /// </summary>
-    static List<DxfEntity> DrawAt(IPartEntry part, string pickedPoint)
+    static List<DxfEntity> DrawAt(IPartEntry part, string pickedPoint, Views view = Views.Front)
     {
       Application.DocumentManager.Add(string.Empty);
       Console.SetIn(new StringReader(pickedPoint + Environment.NewLine));
       using (AutoCadAdapter acad = new AutoCadAdapter())
       {
         acad.PickInsertionPoint(part.PartNumber);
-        new Renderer(acad).Draw(part, new Configuration());
+        new Renderer(acad).Draw(part, new Configuration { View = view });
       }
       string file = Path.GetTempFileName();
       Application.DocumentManager.MdiActiveDocument.Database.SaveAs(file, DwgVersion.AC1015);
@@ -121,6 +121,35 @@ namespace EvriVel.Tests
       // Part lines red and dashed, center lines blue and dash-dotted (ACI 1 and 5).
       Assert.Contains(atPick, e => e[62] == "1" && e[6] == "ACAD_ISO02W100");
       Assert.Contains(atPick, e => e[62] == "5" && e[6] == "ACAD_ISO10W100");
+    }
+
+    [Fact]
+    public void Typ22SideViewCentreLineReaches20PastTheBodyOnEachSide()
+    {
+      // 220016 has S = 20: the horizontal centre line (blue) runs from x = -30 to 30.
+      List<DxfEntity> side = DrawAt(CatalogPart(22, "220016"), "0,0", Views.Side);
+
+      DxfEntity centre = side.Single(e => e.Type == "LINE" && e[62] == "5" && e.All(20).Concat(e.All(21)).All(y => y == 0));
+      Assert.Equal(new[] { -30.0, 30.0 }, centre.All(10).Concat(centre.All(11)).OrderBy(x => x), new Close());
+    }
+
+    [Fact]
+    public void Typ53_29SideViewChannelToeArcsMeetTheirFlangeLines()
+    {
+      // 530129's channels are U 100 with R2 = 4.5 and an 8 degree flange slope.
+      List<DxfEntity> side = DrawAt(CatalogPart(5329, "530129"), "0,0", Views.Side);
+      List<double[]> lineEnds = side.Where(e => e.Type == "LINE")
+        .SelectMany(e => new[] { new[] { e.All(10).Single(), e.All(20).Single() }, new[] { e.All(11).Single(), e.All(21).Single() } }).ToList();
+
+      List<DxfEntity> toes = side.Where(e => e.Type == "ARC" && e.All(40).Single() == 4.5).ToList();
+      Assert.Equal(4, toes.Count);
+      foreach (DxfEntity arc in toes)
+        foreach (double angle in arc.All(50).Concat(arc.All(51)))
+        {
+          double x = arc.All(10).Single() + 4.5 * Math.Cos(angle * Math.PI / 180);
+          double y = arc.All(20).Single() + 4.5 * Math.Sin(angle * Math.PI / 180);
+          Assert.Contains(lineEnds, p => Math.Abs(p[0] - x) < 1e-6 && Math.Abs(p[1] - y) < 1e-6);
+        }
     }
 
     static ExportProductGroups Exports(IPartEntry part)

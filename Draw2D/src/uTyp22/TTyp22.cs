@@ -158,7 +158,7 @@ public class TTyp22: TPart, ITyp22, IPart_Dyn_E_Dim_BlockPos, IPart_Dyn_E_Dim
 			p51.x = p7.x;
 			p51.y = p16.y - 20 ;
 	
-			p52.x = p2.x - 20;
+			p52.x = p2.x + 20;
 			p52.y = pBasis.y;
 			
 			// p53 mirrors p52 about p1.x, so the horizontal centre line reaches 20 past S/2 on

@@ -791,7 +791,7 @@ namespace uTyp53_29
             // the web.
             AddMirrorXArc(pRL_S[9], temprollenlager.U_Profile.R2, calcUnit.calcUnit.Rad(270.0 + temprollenlager.U_Profile.slope), 0.0, pRL_S[0].x);
 
-            AddMirrorXArc(pRL_S[10], temprollenlager.U_Profile.R2, 0.0, calcUnit.calcUnit.Rad(90.0 + temprollenlager.U_Profile.slope), pRL_S[0].x);
+            AddMirrorXArc(pRL_S[10], temprollenlager.U_Profile.R2, 0.0, calcUnit.calcUnit.Rad(90.0 - temprollenlager.U_Profile.slope), pRL_S[0].x);
 
             AddMirrorXArc(pRL_S[13], temprollenlager.U_Profile.R1, calcUnit.calcUnit.Rad(90.0 + temprollenlager.U_Profile.slope), Math.PI, pRL_S[0].x);
 
