@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Draw2D;
+using uTypes;
 using Xunit;
 
 namespace Draw2D.Tests
@@ -31,6 +32,20 @@ namespace Draw2D.Tests
             var e = Assert.Throws<Exception>(() => DRALAVIKPartFactory.Instance.CreatePart(new CreateParameter() { TypeNo = "000000" }));
             Assert.Contains("000000", e.Message);
             Assert.Contains("no delegator shows responsibility", e.Message);
+        }
+
+        [Fact]
+        public void LinesMeetWhereTheyCrossAlsoOnTheXAxis()
+        {
+            // calcUnit is internal; the part classes round and cut their outlines through it.
+            var intersect = typeof(DRALAVIKPartFactory).Assembly.GetType("calcUnit.calcUnit")
+                .GetMethod("GetGeradenSchnittPkt4Pts", new[] { typeof(Point2D), typeof(Point2D), typeof(Point2D), typeof(Point2D), typeof(Point2D) });
+
+            // The x axis and y = 5x - 30 cross at (6, 0).
+            var crossing = new Point2D();
+            intersect.Invoke(null, new object[] { crossing, new Point2D(0, 0), new Point2D(10, 0), new Point2D(5, -5), new Point2D(7, 5) });
+            Assert.Equal(6, crossing.x, 9);
+            Assert.Equal(0, crossing.y, 9);
         }
     }
 }

@@ -156,20 +156,10 @@ namespace calcUnit
 			}
 			else
 			{
-                // A line with slope 0 and intercept 0 is rejected as well, so an intersection on
-                // the x axis through the origin reports false.
-                if( (rM1==0 && rN1==0) || (rM2==0 && rN2==0) )
-                {
-				    SchnittPkt.x = 0;
-				    SchnittPkt.y = 0;
-                }
-                else
-                {
-				    // From m1*x + n1 = m2*x + n2, e.g. y=x and y=-x+2 meet at (1;1).
-				    SchnittPkt.x = (rN2 - rN1)/(rM1 - rM2);
-				    SchnittPkt.y = (rM1 * SchnittPkt.x) + rN1;
-				    bIsValid = true;
-                }
+				// From m1*x + n1 = m2*x + n2, e.g. y=x and y=-x+2 meet at (1;1).
+				SchnittPkt.x = (rN2 - rN1)/(rM1 - rM2);
+				SchnittPkt.y = (rM1 * SchnittPkt.x) + rN1;
+				bIsValid = true;
 			}
 			return bIsValid;
 		} // void GetGeradenSchnittPkt()
